@@ -21,11 +21,6 @@ namespace AlviRio
 {
     public partial class Form1 : Form
     {
-        private static string EscapaSql(string valor)
-        {
-            return valor == null ? "" : MySqlHelper.EscapeString(valor);
-        }
-
         private void trazerDetalhadoDoPedido(string pedido_pendente = "")
         {
             DataTable pesquisa = null;
@@ -74,7 +69,7 @@ namespace AlviRio
             {
                 // The automatic path runs only when at least one of the two auto settings is on;
                 // otherwise a new order only raises the pending warning in the branch below.
-                if (dtGrid.Rows[i].Cells["status"].Value.ToString() == "PEDIDO EFETUADO" && (Configs.IntegraMGMComanda || Configs.ImprimeAutoAceiteAutomatico))
+                if (dtGrid.Rows[i].Cells["status"].Value.ToString() == "PEDIDO EFETUADO" && (Configs.IntegraVALRALINComanda || Configs.ImprimeAutoAceiteAutomatico))
                 {
                     pnAguarde.Visible = true;
                     // A "comanda" value of "0" marks a delivery order and anything else marks a
@@ -85,7 +80,7 @@ namespace AlviRio
                         if (Configs.AceitaMesas)
                         {
                             GravaLog("Iniciando processamento do pedido " + dtGrid.Rows[i].Cells["Pedido"].Value.ToString());//Isso é pra debug
-                            if (ImportaMGMComandaMesa(dtGrid.Rows[i].Cells["Pedido"].Value.ToString()))
+                            if (ImportaVALRALINComandaMesa(dtGrid.Rows[i].Cells["Pedido"].Value.ToString()))
                             {
                                 dtGrid.Rows[i].Cells["status"].Value = "PEDIDO ACEITO";
                                 GravaLog("Importando MGMComanda Sucesso pedido " + dtGrid.Rows[i].Cells["Pedido"].Value.ToString());
@@ -118,14 +113,14 @@ namespace AlviRio
                     // A delivery order counts as accepted only if both the import and
                     // ConfirmaPedido succeed. If the import succeeds but the confirmation fails,
                     // the status stays unchanged and nothing is logged.
-                    if (Configs.IntegraMGMComanda && Configs.ImprimeAutoAceiteAutomatico && dtGrid.Rows[i].Cells["comanda"].Value.ToString() == "0")
+                    if (Configs.IntegraVALRALINComanda && Configs.ImprimeAutoAceiteAutomatico && dtGrid.Rows[i].Cells["comanda"].Value.ToString() == "0")
                     {
                         GravaLog("Iniciando processamento do pedido " + dtGrid.Rows[i].Cells["Pedido"].Value.ToString());//Isso é pra debug
 
                         MostraBalao("Recebendo pedido " + dtGrid.Rows[i].Cells["Pedido"].Value.ToString(), ToolTipIcon.Info, false, false);
                         Application.DoEvents();
                         GravaLog("Importando MGMComanda pedido " + dtGrid.Rows[i].Cells["Pedido"].Value.ToString());
-                        if (ImportaMGMComanda(dtGrid.Rows[i].Cells["Pedido"].Value.ToString()))
+                        if (ImportaVALRALINComanda(dtGrid.Rows[i].Cells["Pedido"].Value.ToString()))
                         {
                             if (ConfirmaPedido(dtGrid.Rows[i].Cells["Pedido"].Value.ToString(), "DELIVERY"))
                             {

@@ -14,26 +14,6 @@ namespace AlviRio
 {
     public partial class Form1 : Form
     {
-        int t;
-        private DataGridView dtGrid;
-        private TextBox txtPedido;
-        private Label lblEmpresa;
-        private Panel pnAguarde;
-        private TextBox txTempodePreparoX;
-        private TextBox txTempodePreparoY;
-        private System.Windows.Forms.Timer timer5;
-        private Label lblLinkLoja;
-        private MaterialSwitch swtEntrega;
-        private MaterialSwitch swtRetirada;
-        private MaterialSwitch swtLoja;
-        private MaterialSwitch swtImprimeAuto;
-        private TextBox txtNPed;
-        private Button btnCapturar;
-        private Button btnWhatsapp;
-        private System.Windows.Forms.Timer timerSemConexao;
-        private MaterialSwitch swtRobot;
-        public string TipoPedido;
-        public string StatusExibir = "";
         private void InicioSistema()
         {
             try
@@ -739,11 +719,6 @@ namespace AlviRio
 
         }
 
-        private static string EscapaSql(string valor)
-        {
-            return valor == null ? null : valor.Replace("\\", "\\\\").Replace("'", "''");
-        }
-
         private bool NegaPedidoComanda(string nPedido, string justificativa)
         {
             try
@@ -1020,10 +995,9 @@ namespace AlviRio
         private void SwtImprimeAuto_Click(object sender, EventArgs e)
         {
             ini.EscreverValor("VALRALINComanda", "ImprimeAutoAceiteAutomatico", swtImprimeAuto.Checked.ToString());
-            Configs.ImprimeAutoAceiteAutomatico = false;
+            Configs.ImprimeAutoAceiteAutomatico = swtImprimeAuto.Checked;
         }
 
-        private string tempo;
 
     }
 }

@@ -7,14 +7,10 @@ using System.Data;
 using System.IO;
 using System.Text;
 using System.Drawing.Printing;
-using IniFiles;
 using System.Security.Cryptography;
 using Microsoft.Win32;
 using System.Drawing.Imaging;
 using System.Diagnostics;
-using prmto.imagem;
-using prmto.lib;
-using log;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Net.WebSockets;
@@ -556,7 +552,7 @@ namespace AlviRio
             // server's current date. With the default "7" and a server date of the 15th, only
             // customers whose last order fell on the 8th are matched, so each customer is reached
             // once per gap instead of every day after it.
-            DataTable registros = Banco.consultaOn("SELECT nomeCliente, whats, MAX(Pedido) as p FROM delivery where apelido='" + EscapaTextoSql(Configs.apelido) + "' and nomeCliente!='' GROUP BY whats, Pedido HAVING MAX(DATE(Pedido)) = CURRENT_DATE - INTERVAL " + diasInativos + " DAY");
+            DataTable registros = Banco.consultaOn("SELECT nomeCliente, whats, MAX(Pedido) as p FROM delivery where apelido='" + EscapaSql(Configs.apelido) + "' and nomeCliente!='' GROUP BY whats, Pedido HAVING MAX(DATE(Pedido)) = CURRENT_DATE - INTERVAL " + diasInativos + " DAY");
             if (registros != null)
             {
 
@@ -743,7 +739,7 @@ namespace AlviRio
                 }
 
 
-                string sql1 = "SELECT diasemana AS Dia, horarioinicial AS Inicio, horariofinal AS Final, id  FROM funcionamento  where apelido = '" + EscapaTextoSql(Configs.apelido) + "' ORDER BY Dia";
+                string sql1 = "SELECT diasemana AS Dia, horarioinicial AS Inicio, horariofinal AS Final, id  FROM funcionamento  where apelido = '" + EscapaSql(Configs.apelido) + "' ORDER BY Dia";
 
                 DataTable registros = Banco.consultaOn(sql1);
                 if (registros == null)

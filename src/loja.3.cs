@@ -8,11 +8,6 @@ namespace AlviRio
 {
     public partial class loja : Form
     {
-        private static string EscapaSql(string valor)
-        {
-            return valor == null ? "" : valor.Replace("\\", "\\\\").Replace("'", "''");
-        }
-
         private void BtCadastraHorario_Click(object sender, EventArgs e)
         {
             string dia = "0";

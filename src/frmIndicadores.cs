@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace AlviRio
+{
+    public partial class frmIndicadores : Form
+    {
+    }
+}

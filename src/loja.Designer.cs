@@ -1,0 +1,9 @@
+namespace AlviRio
+{
+  partial class loja
+  {
+    private void InitializeComponent()
+    {
+    }
+  }
+}
