@@ -10,6 +10,11 @@ namespace AlviRio
         private void CarregaPedido(string pedido) { }
         private void BtImprimir_Click(object sender, EventArgs e) { }
         private void BtMensagem_Click(object sender, EventArgs e) { }
+        private void BtAceita_Click(object sender, EventArgs e) { }
+        private void BtNega_Click(object sender, EventArgs e) { }
+        private void BtEntrega_Click(object sender, EventArgs e) { }
+        private void BtLoja_Click(object sender, EventArgs e) { }
+        private void BtAtualiza_Click(object sender, EventArgs e) { }
         private void ImprimePedido(string pedido, string whats) { }
         private void NotificaClienteAPP(string pedido, string mensagem) { }
         private async Task<bool> enviarTotalizadores() { return false; }
