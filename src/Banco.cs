@@ -12,10 +12,11 @@ namespace AlviRio
         /// Configs.ErroBanco on any failure; the reader is read once and closed, so result rows are
         /// discarded.
         /// </summary>
-        public static bool ComandoSql(string sql)
+        public static bool ComandoSql(string sql, params MySqlParameter[] parametros)
         {
             using (var Comando = new MySqlCommand(sql))
             {
+                Comando.Parameters.AddRange(parametros);
                 using (var bd = new MySqlConnection(Configs.bancodedadoslocal))
                 {
                     Comando.Connection = bd;
@@ -40,10 +41,11 @@ namespace AlviRio
         /// Same as ComandoSql but against the online database; the error text here carries no "Erro
         /// banco local" prefix, so callers can't tell the source from the message alone.
         /// </summary>
-        public static bool ComandoSqlOn(string sql)
+        public static bool ComandoSqlOn(string sql, params MySqlParameter[] parametros)
         {
             using (var Comando = new MySqlCommand(sql))
             {
+                Comando.Parameters.AddRange(parametros);
                 using (var bd = new MySqlConnection(Configs.bancodedados))
                 {
                     Comando.Connection = bd;
@@ -67,10 +69,11 @@ namespace AlviRio
         /// <summary>
         /// Same pattern against the order-pad database connection string.
         /// </summary>
-        public static bool ComandoSqlOnComanda(string sql)
+        public static bool ComandoSqlOnComanda(string sql, params MySqlParameter[] parametros)
         {
             using (var Comando = new MySqlCommand(sql))
             {
+                Comando.Parameters.AddRange(parametros);
                 using (var bd = new MySqlConnection(Configs.bancodedadoscomanda))
                 {
                     Comando.Connection = bd;
@@ -96,10 +99,11 @@ namespace AlviRio
         /// null-check and read Configs.ErroBanco to tell the two apart; a failed query leaves the
         /// previous error text otherwise untouched.
         /// </summary>
-        public static DataTable consulta(string sql)
+        public static DataTable consulta(string sql, params MySqlParameter[] parametros)
         {
             using (var Comando = new MySqlCommand(sql))
             {
+                Comando.Parameters.AddRange(parametros);
                 using (var bd = new MySqlConnection(Configs.bancodedadoslocal))
                 {
                     // Zero disables the command timeout, so a slow local query blocks the caller
@@ -135,10 +139,11 @@ namespace AlviRio
         /// <summary>
         /// Online-database variant of consulta; same null-on-empty and null-on-error contract.
         /// </summary>
-        public static DataTable consultaOn(string sql)
+        public static DataTable consultaOn(string sql, params MySqlParameter[] parametros)
         {
             using (var Comando = new MySqlCommand(sql))
             {
+                Comando.Parameters.AddRange(parametros);
                 using (var bd = new MySqlConnection(Configs.bancodedados))
                 {
                     Comando.Connection = bd;
@@ -168,10 +173,11 @@ namespace AlviRio
         /// <summary>
         /// Order-pad variant of consulta; same null-on-empty and null-on-error contract.
         /// </summary>
-        public static DataTable consultaOnComanda(string sql)
+        public static DataTable consultaOnComanda(string sql, params MySqlParameter[] parametros)
         {
             using (var Comando = new MySqlCommand(sql))
             {
+                Comando.Parameters.AddRange(parametros);
                 using (var bd = new MySqlConnection(Configs.bancodedadoscomanda))
                 {
                     Comando.Connection = bd;
