@@ -4,5 +4,10 @@ namespace AlviRio
 {
     public partial class sobre : Form
     {
+        public sobre()
+        {
+            InitializeComponent();
+            lblVersao.Text = "Versão " + Application.ProductVersion;
+        }
     }
 }
