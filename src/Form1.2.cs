@@ -318,10 +318,10 @@ namespace AlviRio
 
             if (ValidaHorarioFuncionamento("D", false)) 
             {
-                // Totals are sent once, at the minute when the "H:m" time equals
-                // Configs.horafinal, for example "22:0" for 22:00 with no zero padding. The
+                // Totals are sent once, at the minute when the "HH:mm" time equals
+                // Configs.horafinal, for example "22:00", the format the shop window stores. The
                 // enviadototalizadores flag stops repeat sends during that same minute.
-                if (Configs.horafinal == DateTime.Now.ToString("H:m") && enviadototalizadores == false && Configs.robotswhatsenviartotalizadores == true)
+                if (Configs.horafinal == DateTime.Now.ToString("HH:mm") && enviadototalizadores == false && Configs.robotswhatsenviartotalizadores == true)
                 {
                     enviadototalizadores = true;
                     pnAguarde.Visible = true;
