@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using AlviRio;
 using MySqlConnector;
@@ -35,8 +36,17 @@ namespace AlviRio.Tests
                 File.Delete(ini.Arquivo);
             }
             ini.EscreverValor("VALRALINComanda", "IPServidor", "127.0.0.1");
+            ApontaParaEstaMaquina();
+        }
+
+        // Kept apart from the static constructor: Mono runs Configs' initialiser (which reads
+        // IPServidor) when it compiles a method that names Configs, so the ini must exist first.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void ApontaParaEstaMaquina()
+        {
             Configs.bancodedados = Configs.bancodedados.Replace("db-server.example", "127.0.0.1");
             Configs.bancodedadoscomanda = Configs.bancodedadoscomanda.Replace("db-server.example", "127.0.0.1");
+            Configs.baseURl = "http://127.0.0.1:9";
         }
 
         protected Ambiente()
@@ -55,6 +65,8 @@ namespace AlviRio.Tests
                     new MySqlCommand(string.Join(";", tabelas.Select(t => "DELETE FROM `" + t + "`")), bd).ExecuteNonQuery();
                 }
             }
+            File.Delete(ini.Arquivo);
+            ini.EscreverValor("VALRALINComanda", "IPServidor", "127.0.0.1");
             Configs.apelido = Apelido;
             Configs.Ativacao = Chave;
             Configs.ErroBanco = "";
@@ -73,6 +85,15 @@ namespace AlviRio.Tests
             {
                 f.Dispose();
             }
+        }
+
+        /// <summary>Form1 as Program.Main creates and shows it, with the test shop's key in the ini.</summary>
+        public static Form1 AbreForm1()
+        {
+            ini.EscreverValor("VALRALINComanda", "ativacao", Chave);
+            var form = new Form1();
+            form.Show();
+            return form;
         }
 
         /// <summary>Runs a parameterised statement (@p0, @p1, ...) on one of the three databases.</summary>
