@@ -256,7 +256,7 @@ namespace AlviRio
         public static bool RobJaEstaRodando()
         {
             int countVezes = 0;
-            Process[] allProcesses = System.Diagnostics.Process.GetProcesses();
+            Process[] allProcesses = System.Diagnostics.Process.GetProcessesByName("AlviRio");
             foreach (Process proc in allProcesses)
             {
                 if (proc.ProcessName == "AlviRio")

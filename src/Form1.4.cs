@@ -329,7 +329,7 @@ namespace AlviRio
                         {
                             if (r.Cells["status"].Value.ToString() != "PEDIDO EFETUADO")
                             {
-                                r.Visible = false;
+                                Oculta(r);
                             }
                             else
                             {
@@ -340,7 +340,7 @@ namespace AlviRio
                         {
                             if (r.Cells["status"].Value.ToString() != "PEDIDO ACEITO")
                             {
-                                r.Visible = false;
+                                Oculta(r);
                             }
                             else
                             {
@@ -351,7 +351,7 @@ namespace AlviRio
                         {
                             if (r.Cells["status"].Value.ToString() != "PEDIDO SAIU PARA ENTREGA")
                             {
-                                r.Visible = false;
+                                Oculta(r);
                             }
                             else
                             {
@@ -362,7 +362,7 @@ namespace AlviRio
                         {
                             if (r.Cells["status"].Value.ToString() != "PRONTO PARA RETIRADA")
                             {
-                                r.Visible = false;
+                                Oculta(r);
                             }
                             else
                             {
@@ -373,7 +373,7 @@ namespace AlviRio
                         {
                             if (r.Cells["status"].Value.ToString() != "PEDIDO CONCLUÍDO" && r.Cells["status"].Value.ToString() != "PEDIDO ENTREGUE")
                             {
-                                r.Visible = false;
+                                Oculta(r);
                             }
                             else
                             {
@@ -384,7 +384,7 @@ namespace AlviRio
                         {
                             if (r.Cells["status"].Value.ToString() != "PEDIDO NEGADO")
                             {
-                                r.Visible = false;
+                                Oculta(r);
                             }
                             else
                             {
@@ -405,6 +405,33 @@ namespace AlviRio
             catch (Exception e)
             {
                 GravaLog("erro FiltraGrid " + e.Message);
+            }
+        }
+
+        private void Oculta(DataGridViewRow r)
+        {
+            try
+            {
+                r.Visible = false;
+            }
+            catch (InvalidOperationException)
+            {
+                // No Mono a linha na posição do CurrencyManager não pode ser ocultada: a posição passa antes para a linha seguinte (que o laço ainda decide) ou para uma anterior visível
+                DataGridViewRow outra = null;
+                foreach (DataGridViewRow l in dtGrid.Rows)
+                {
+                    if (l.Index == r.Index + 1 || (l.Visible && l.Index < r.Index))
+                    {
+                        outra = l;
+                    }
+                }
+                if (outra != null)
+                {
+                    outra.Visible = true;
+                    dtGrid.CurrentCell = outra.Cells[0];
+                    dtGrid.CurrentCell = null;
+                    r.Visible = false;
+                }
             }
         }
 
