@@ -552,7 +552,7 @@ namespace AlviRio
             // server's current date. With the default "7" and a server date of the 15th, only
             // customers whose last order fell on the 8th are matched, so each customer is reached
             // once per gap instead of every day after it.
-            DataTable registros = Banco.consultaOn("SELECT nomeCliente, whats, MAX(Pedido) as p FROM delivery where apelido='" + EscapaSql(Configs.apelido) + "' and nomeCliente!='' GROUP BY whats, Pedido HAVING MAX(DATE(Pedido)) = CURRENT_DATE - INTERVAL " + diasInativos + " DAY");
+            DataTable registros = Banco.consultaOn("SELECT nomeCliente, whats, MAX(Pedido) as p FROM delivery where apelido='" + EscapaSql(Configs.apelido) + "' and nomeCliente!='' GROUP BY whats HAVING MAX(DATE(Pedido)) = CURRENT_DATE - INTERVAL " + diasInativos + " DAY");
             if (registros != null)
             {
 
