@@ -7,7 +7,6 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using AlviRio;
 using MySqlConnector;
@@ -28,22 +27,12 @@ namespace AlviRio.Tests
         public const string Chave = "CHAVE-TESTE";
         public static readonly string Pasta = AppDomain.CurrentDomain.BaseDirectory;
 
+        // The ini beside the tests (selvodex.ini, copied at build) points the local database at
+        // 127.0.0.1 before anything starts: Mono may run Configs' initialiser, which reads
+        // IPServidor once, as soon as it compiles a method that names Configs.
         static Ambiente()
         {
             Directory.SetCurrentDirectory(Pasta);
-            if (File.Exists(ini.Arquivo))
-            {
-                File.Delete(ini.Arquivo);
-            }
-            ini.EscreverValor("VALRALINComanda", "IPServidor", "127.0.0.1");
-            ApontaParaEstaMaquina();
-        }
-
-        // Kept apart from the static constructor: Mono runs Configs' initialiser (which reads
-        // IPServidor) when it compiles a method that names Configs, so the ini must exist first.
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void ApontaParaEstaMaquina()
-        {
             Configs.bancodedados = Configs.bancodedados.Replace("db-server.example", "127.0.0.1");
             Configs.bancodedadoscomanda = Configs.bancodedadoscomanda.Replace("db-server.example", "127.0.0.1");
             Configs.baseURl = "http://127.0.0.1:9";
