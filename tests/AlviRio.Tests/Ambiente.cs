@@ -109,6 +109,27 @@ namespace AlviRio.Tests
             }
         }
 
+        /// <summary>Texts of the PDFs the cups-pdf queue made since the given time that hold the mark.</summary>
+        public static List<string> Impressos(string marca, DateTime desde)
+        {
+            string pasta = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            var achados = new List<string>();
+            if (!Directory.Exists(pasta))
+            {
+                return achados;
+            }
+            foreach (string pdf in Directory.GetFiles(pasta, "*.pdf").Where(a => File.GetLastWriteTime(a) >= desde))
+            {
+                using (var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+                {
+                    string texto = p.StandardOutput.ReadToEnd();
+                    p.WaitForExit();
+                    if (texto.Contains(marca)) achados.Add(texto);
+                }
+            }
+            return achados;
+        }
+
         public static long On(string sql, params object[] v) => Sql(Configs.bancodedados, sql, v);
         public static long Comanda(string sql, params object[] v) => Sql(Configs.bancodedadoscomanda, sql, v);
         public static long Local(string sql, params object[] v) => Sql(Configs.bancodedadoslocal, sql, v);

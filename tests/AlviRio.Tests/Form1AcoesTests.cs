@@ -190,25 +190,13 @@ namespace AlviRio.Tests
                 Campo<ToolStripMenuItem>(f, "imprimirToolStripMenuItem").PerformClick();
                 Assert.Empty(r.Textos);
             }
-            string pasta = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
-            Func<string[]> impressos = () => Directory.GetFiles(pasta, "*.pdf").Where(p => File.GetLastWriteTime(p) >= inicio).Select(TextoDoPdf).Where(t => t.Contains(marca)).ToArray();
-            Assert.True(Espera(() => impressos().Length >= 2, 60000));
-            Assert.All(impressos(), t =>
+            Assert.True(Espera(() => Impressos(marca, inicio).Count >= 2, 60000));
+            Assert.All(Impressos(marca, inicio), t =>
             {
                 Assert.Contains("PEDIDO #108", t);
                 Assert.Contains("Pizza Calabresa", t);
                 Assert.Contains("TOTAL: R$ 42,50", t);
             });
-        }
-
-        private static string TextoDoPdf(string pdf)
-        {
-            using (var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
-            {
-                string texto = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                return texto;
-            }
         }
 
         [Fact]

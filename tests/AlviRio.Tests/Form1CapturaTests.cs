@@ -217,26 +217,6 @@ namespace AlviRio.Tests
             Assert.Contains("gelado", itens);
         }
 
-        private static List<string> Impressos(string marca, DateTime desde)
-        {
-            string pasta = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
-            var achados = new List<string>();
-            if (!Directory.Exists(pasta))
-            {
-                return achados;
-            }
-            foreach (string pdf in Directory.GetFiles(pasta, "*.pdf").Where(a => File.GetLastWriteTime(a) >= desde))
-            {
-                using (var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
-                {
-                    string texto = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    if (texto.Contains(marca)) achados.Add(texto);
-                }
-            }
-            return achados;
-        }
-
         [Fact]
         public void CicloDeCaptura_AceitaEImprimeUmaVez()
         {
