@@ -529,7 +529,7 @@ namespace AlviRio
 
         private void DgHorarios_SelectionChanged(object sender, EventArgs e)
         {
-            if (dgHorarios.CurrentRow.Cells["id"].Value.ToString() != "")
+            if (dgHorarios.CurrentRow != null && dgHorarios.CurrentRow.Cells["id"].Value.ToString() != "")
             {
                 cmbDiaSemana.Text = dgHorarios.CurrentRow.Cells["Dia"].Value.ToString();
                 Hora1.Value = DateTime.Parse(dgHorarios.CurrentRow.Cells["Inicio"].Value.ToString());

@@ -753,7 +753,7 @@ namespace AlviRio
     /// </summary>
     private void SelecionaProduto()
     {
-      if (dgProdutos.CurrentRow.Cells["codigo"].Value.ToString() != "")
+      if (dgProdutos.CurrentRow != null && dgProdutos.CurrentRow.Cells["codigo"].Value.ToString() != "")
       {
         ProdAtivo = dgProdutos.CurrentRow.Cells["codigo"].Value.ToString();
         // The column lookups use the aliases from the CarregaProdutos query, so renaming an alias
