@@ -135,10 +135,7 @@ namespace AlviRio
                                 // messages are not switched off. The "\\n" in the text is a
                                 // literal backslash-n, left for the receiving service to
                                 // interpret.
-                                if (Configs.UsarWPSWhats && !Configs.naoenviarwhatsconfirmacaodepedido)
-                                {
-                                    EnviaWhats.EnviaMsgTexto(Configs.FormFoneWhats(dtGrid.Rows[i].Cells["whats"].Value.ToString()), "Tudo certo 😊\\n\\n" + string.Format("O seu pedido #{0} já foi aceito e está sendo preparado pela nossa equipe!\\n\\n", dtGrid.Rows[i].Cells["Pedido"].Value) + "Vou te manter informado quando estiver pronto!", Configs.apelido);
-                                }
+                                WhatsAceito(dtGrid.Rows[i].Cells["Pedido"].Value.ToString(), dtGrid.Rows[i].Cells["whats"].Value.ToString());
                             }
                         }
                         else
