@@ -1,3 +1,6 @@
+-- Schema of the local order-pad database (mgmcomanda), as the program's SQL reads and writes it;
+-- loaded into the stand-in MariaDB by db/start.sh.
+
 CREATE TABLE IF NOT EXISTS whatsmens (
   id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   fone VARCHAR(30) NOT NULL DEFAULT '',

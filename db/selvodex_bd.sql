@@ -1,3 +1,6 @@
+-- Schema of the shop's online databases (selvodex_bd, and selvodex_comanda for the table menu), as the
+-- program's SQL reads and writes them; loaded into the stand-in MariaDB by db/start.sh.
+
 CREATE TABLE IF NOT EXISTS empresa (
   id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   glob VARCHAR(60) NOT NULL DEFAULT '',
