@@ -130,6 +130,12 @@ namespace AlviRio.Tests
             return achados;
         }
 
+        /// <summary>A config row of a shop in the online database.</summary>
+        public static void Config(string variavel, string valor, string loja = Apelido)
+        {
+            On("INSERT INTO config (apelido, variavel, valor) VALUES (@p0, @p1, @p2)", loja, variavel, valor);
+        }
+
         public static long On(string sql, params object[] v) => Sql(Configs.bancodedados, sql, v);
         public static long Comanda(string sql, params object[] v) => Sql(Configs.bancodedadoscomanda, sql, v);
         public static long Local(string sql, params object[] v) => Sql(Configs.bancodedadoslocal, sql, v);

@@ -11,11 +11,6 @@ namespace AlviRio.Tests
 {
     public class Form1CapturaTests : Ambiente
     {
-        private static void Config(string variavel, string valor)
-        {
-            On("INSERT INTO config (apelido, variavel, valor) VALUES (@p0, @p1, @p2)", Apelido, variavel, valor);
-        }
-
         private static Form1 Abre(params string[] chaves)
         {
             On("UPDATE empresa SET concluido=1, robotswhatsativo=1 WHERE glob=@p0", Apelido);

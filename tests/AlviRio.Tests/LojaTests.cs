@@ -14,12 +14,7 @@ namespace AlviRio.Tests
         {
             base.SeedLoja();
             On("UPDATE empresa SET concluido=1, robotswhatstempo=30 WHERE glob=@p0", Apelido);
-            Cfg("fechado", "0");
-        }
-
-        private static void Cfg(string variavel, string valor, string loja = Apelido)
-        {
-            On("INSERT INTO config (apelido, variavel, valor) VALUES (@p0, @p1, @p2)", loja, variavel, valor);
+            Config("fechado", "0");
         }
 
         private static string LeCfg(string variavel)
@@ -95,9 +90,9 @@ namespace AlviRio.Tests
             On("DELETE FROM config");
             foreach (var c in new[] { "fechado=1", "taxadeentrega=4.50", "linkpicpay=https://picpay.example/loja", "valorminentrega=20", "aceitar_whatsapp=1", "aceitar_picpay=0", "aceitar_dinheiro=1", "aceitar_troco=1", "precobairro=1", "aceitar_entrega_agendada=1", "endereco=Rua A, 10", "cidade=Campinas", "estado=SP" })
             {
-                Cfg(c.Split('=')[0], c.Substring(c.IndexOf('=') + 1));
+                Config(c.Split('=')[0], c.Substring(c.IndexOf('=') + 1));
             }
-            Cfg("aceitar_cartao", "1", "outraloja");
+            Config("aceitar_cartao", "1", "outraloja");
             long bebidas = Grupo(Configs.bancodedados, "Bebidas", 2);
             long lanches = Grupo(Configs.bancodedados, "Lanches", 1);
             Produto(Configs.bancodedados, lanches, "X-Burger", 20m);
@@ -144,8 +139,8 @@ namespace AlviRio.Tests
         [Fact]
         public void GravarConfigs_InsereAsQueFaltamEAtualizaAsExistentes()
         {
-            Cfg("taxadeentrega", "1.00");
-            Cfg("aceitar_dinheiro", "1");
+            Config("taxadeentrega", "1.00");
+            Config("aceitar_dinheiro", "1");
             var l = Abre();
             Assert.True(C<CheckBox>(l, "chkaceitar_dinheiro").Checked);
             C<TextBox>(l, "txtaxadeentrega").Text = "5,50";
