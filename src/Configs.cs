@@ -56,10 +56,10 @@ namespace AlviRio
         public static string bancodedados = "server=db-server.example;User Id = app_user; database=selvodex_bd; password=<DB_PASSWORD>;CHARSET=utf8; convert zero datetime=True";
         public static string bancodedadoscomanda = "server=db-server.example;User Id = app_user; database=selvodex_comanda; password=<DB_PASSWORD>;CHARSET=utf8; convert zero datetime=True";
         /// <summary>
-        /// The server address is read from the ini file once, when the type initializes, so a later
-        /// change to IPServidor is not seen until the program restarts.
+        /// The server address is read from the ini file on each use, so a change to IPServidor made
+        /// in the settings dialog is used from then on.
         /// </summary>
-        public static string bancodedadoslocal = "server=" + ini.LerValor("VALRALINComanda", "IPServidor") + ";User Id = root; database=mgmcomanda; password=<LOCAL_DB_PASSWORD>;CHARSET=utf8; convert zero datetime=True";
+        public static string bancodedadoslocal => "server=" + ini.LerValor("VALRALINComanda", "IPServidor") + ";User Id = root; database=mgmcomanda; password=<LOCAL_DB_PASSWORD>;CHARSET=utf8; convert zero datetime=True";
 
         public static string Ativacao = "";
         public static string apelido = "";

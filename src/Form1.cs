@@ -342,7 +342,13 @@ namespace AlviRio
                 {
                     MessageBox.Show("Bem Vindo. É necessário configurar os dados da loja para sincronismo", "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     Configuracoes x = new Configuracoes();
-                    x.ShowDialog();
+                    if (x.ShowDialog() == DialogResult.OK)
+                    {
+                        // As in BtnConfig_Click, Form1_Load is rerun so that what the dialog saved
+                        // is in force before the start-up goes on.
+                        Form1_Load(sender, e);
+                        return;
+                    }
                 }
 
 

@@ -28,8 +28,7 @@ namespace AlviRio.Tests
         public static readonly string Pasta = AppDomain.CurrentDomain.BaseDirectory;
 
         // The ini beside the tests (selvodex.ini, copied at build) points the local database at
-        // 127.0.0.1 before anything starts: Mono may run Configs' initialiser, which reads
-        // IPServidor once, as soon as it compiles a method that names Configs.
+        // 127.0.0.1 before the first test empties its tables.
         static Ambiente()
         {
             Directory.SetCurrentDirectory(Pasta);

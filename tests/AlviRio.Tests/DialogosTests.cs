@@ -51,11 +51,14 @@ namespace AlviRio.Tests
         }
 
         [Fact]
-        public void Configuracoes_PrimeiroInicioAbreSalvaEForm1LeNasConfigs()
+        public void Configuracoes_PrimeiroInicioSalvoValeSemReiniciarEOBotaoTrocaOServidorLocal()
         {
-            Configs.ImprimeAutoAceiteAutomatico = false;
+            On("UPDATE empresa SET concluido=1 WHERE glob=@p0", Apelido);
+            Config("tempodepreparox", "25");
+            Config("tempodepreparoy", "50");
+            File.Delete(ini.Arquivo);
+            Configs.Ativacao = "";
             Configs.impfonte = "8,0";
-            Configs.impCopias = "1";
             Configs.impressora = "";
             int salvos = 0;
             using (var r = Responde<Configuracoes>(c =>
@@ -63,10 +66,14 @@ namespace AlviRio.Tests
                 if (salvos++ == 0)
                 {
                     Ctl<TextBox>(c, "txtAtivacao").Text = Chave;
+                    Ctl<TextBox>(c, "txtIPServidor").Text = "127.0.0.1";
                     Ctl<CheckBox>(c, "chkImprimeAutoAceiteAutomatico").Checked = true;
                     Ctl<ComboBox>(c, "cmbImpressora").Text = "Termica";
                     Ctl<NumericUpDown>(c, "numImpFonte").Value = 9.5m;
-                    Ctl<NumericUpDown>(c, "numImpCopias").Value = 3;
+                }
+                else
+                {
+                    Ctl<TextBox>(c, "txtIPServidor").Text = "localhost";
                 }
                 Ctl<Button>(c, "btSalvar").PerformClick();
                 return true;
@@ -76,24 +83,27 @@ namespace AlviRio.Tests
                 form.Show();
                 Assert.Contains(r.Textos, t => t.StartsWith("Bem Vindo"));
                 Assert.Equal(1, salvos);
-                Assert.Equal(Chave, ini.LerValor("VALRALINComanda", "ativacao"));
-                Campo<Button>(form, "btnConfig").PerformClick();
-            }
-            try
-            {
-                Assert.Equal(2, salvos);
-                Assert.Equal(Chave, Configs.Ativacao);
-                Assert.True(Configs.ImprimeAutoAceiteAutomatico);
-                Assert.Equal("9,5", Configs.impfonte);
-                Assert.Equal("3", Configs.impCopias);
-                Assert.Equal("Termica", Configs.impressora);
-            }
-            finally
-            {
-                Configs.ImprimeAutoAceiteAutomatico = false;
-                Configs.impfonte = "8,0";
-                Configs.impCopias = "1";
-                Configs.impressora = "";
+                try
+                {
+                    Assert.Equal(Chave, Configs.Ativacao);
+                    Assert.Equal("9,5", Configs.impfonte);
+                    Assert.Equal("Termica", Configs.impressora);
+                    Assert.True(Campo<CheckBox>(form, "swtImprimeAuto").Checked);
+                    Assert.Equal("Loja Teste", Campo<Label>(form, "lblEmpresa").Text);
+                    Assert.Equal("25/50", Campo<TextBox>(form, "txTempodePreparoX").Text + "/" + Campo<TextBox>(form, "txTempodePreparoY").Text);
+                    Assert.False(Campo<Timer>(form, "timerSemConexao").Enabled);
+                    Assert.StartsWith("server=127.0.0.1;", Configs.bancodedadoslocal);
+                    Campo<Button>(form, "btnConfig").PerformClick();
+                    Assert.Equal(2, salvos);
+                    Assert.StartsWith("server=localhost;", Configs.bancodedadoslocal);
+                }
+                finally
+                {
+                    ini.EscreverValor("VALRALINComanda", "IPServidor", "127.0.0.1");
+                    Configs.ImprimeAutoAceiteAutomatico = false;
+                    Configs.impfonte = "8,0";
+                    Configs.impressora = "";
+                }
             }
         }
 
