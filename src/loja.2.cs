@@ -226,6 +226,10 @@ namespace AlviRio
 
         private void DgGrupo_SelectionChanged(object sender, EventArgs e)
         {
+            if (Disposing)
+            {
+                return;
+            }
             Thread TH = new Thread(() => SelecionaGrupo());
             TH.IsBackground = true;
             TH.Start();
@@ -450,6 +454,10 @@ namespace AlviRio
             if (e.Effect == DragDropEffects.Move)
             {
                 DataGridViewRow rowToMove = e.Data.GetData(typeof(DataGridViewRow)) as DataGridViewRow;
+                if (rowIndexOfItemUnderMouseToDrop == -1)
+                {
+                    rowIndexOfItemUnderMouseToDrop = dgGrupo.Rows.Count - 1;
+                }
 
                 dgGrupo.Rows.RemoveAt(rowIndexFromMouseDown);
 
@@ -541,7 +549,7 @@ namespace AlviRio
         private void Button6_Click_1(object sender, EventArgs e)
         {
             string D = "0";
-            if(dgHorarios.CurrentRow.Cells["id"].Value.ToString() == "")
+            if(dgHorarios.CurrentRow == null || dgHorarios.CurrentRow.Cells["id"].Value.ToString() == "")
             {
                 MessageBox.Show("Selecione um horário para salvar!", "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
@@ -587,7 +595,7 @@ namespace AlviRio
 
         private void BtExcluiHorario_Click(object sender, EventArgs e)
         {
-            if (dgHorarios.CurrentRow.Cells["id"].Value.ToString() == "")
+            if (dgHorarios.CurrentRow == null || dgHorarios.CurrentRow.Cells["id"].Value.ToString() == "")
             {
                 MessageBox.Show("Selecione um horário para excluir!", "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;

@@ -778,7 +778,7 @@ namespace AlviRio
     {
       this.Invoke((MethodInvoker)delegate ()
       {
-        if (dgGrupo.CurrentRow.Cells["idgrupo"].Value.ToString() != "")
+        if (dgGrupo.CurrentRow != null && dgGrupo.CurrentRow.Cells["idgrupo"].Value.ToString() != "")
         {
           CarregaProdutos(dgGrupo.CurrentRow.Cells["idgrupo"].Value.ToString());
           GrupoAtivo = dgGrupo.CurrentRow.Cells["idgrupo"].Value.ToString();

@@ -336,7 +336,7 @@ namespace AlviRio.Tests
             Func<int, Point> centro = i => { var r = g.GetRowDisplayRectangle(i, false); return new Point(r.X + r.Width / 2, r.Y + r.Height / 2); };
             var p = centro(de);
             Chama(l, "DgGrupo_MouseDown", g, new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
-            var alvo = g.PointToScreen(centro(para));
+            var alvo = g.PointToScreen(para < g.Rows.Count ? centro(para) : new Point(centro(0).X, g.Height - 5));
             Chama(l, "DgGrupo_DragDrop", g, new DragEventArgs(new DataObject(g.Rows[de]), 1, alvo.X, alvo.Y, DragDropEffects.Move, DragDropEffects.Move));
         }
 
@@ -355,6 +355,53 @@ namespace AlviRio.Tests
             Func<string> ordem = () => string.Join(",", ids.Select(id => Valor(banco, "SELECT ordem FROM grupos WHERE idgrupo=@p0", id)));
             Assert.True(Espera(() => ordem() == "2,3,1"), ordem());
             Assert.Equal(new[] { "C", "A", "B" }, Coluna(C<DataGridView>(l, "dgGrupo"), "Nome"));
+        }
+
+        [Fact]
+        public void Loja_ArrasteAbaixoGruposEHorariosVaziosEFecharDeixamOForm1Aberto()
+        {
+            var ids = new[] { "A", "B", "C" }.Select((n, i) => Grupo(Configs.bancodedados, n, i + 1)).ToArray();
+            var l = Abre();
+            var f = Application.OpenForms.OfType<Form1>().Single();
+            var erros = new List<string>();
+            UnhandledExceptionEventHandler fim = (s, e) => erros.Add(e.ExceptionObject.ToString());
+            AppDomain.CurrentDomain.UnhandledException += fim;
+            Action aberto = () =>
+            {
+                Assert.Empty(erros);
+                Assert.Contains(f, Application.OpenForms.Cast<Form>());
+            };
+            try
+            {
+                C<Button>(l, "button2").PerformClick();
+                Arrasta(l, 0, 3);
+                Func<string> ordem = () => string.Join(",", ids.Select(id => Valor(Configs.bancodedados, "SELECT ordem FROM grupos WHERE idgrupo=@p0", id)));
+                Assert.True(Espera(() => ordem() == "3,1,2"), ordem());
+                Assert.Equal(new[] { "B", "C", "A" }, Coluna(C<DataGridView>(l, "dgGrupo"), "Nome"));
+                aberto();
+
+                C<RadioButton>(l, "rbInativosGrupos").Checked = true;
+                Assenta();
+                Assert.Empty(Coluna(C<DataGridView>(l, "dgGrupo"), "Nome"));
+                aberto();
+
+                C<Button>(l, "button3").PerformClick();
+                Assert.Equal(new[] { "Selecione um horário para salvar!" }, Clica(l, "btSalvaHorario"));
+                Assert.Equal(new[] { "Selecione um horário para excluir!" }, Clica(l, "btExcluiHorario"));
+                aberto();
+
+                C<RadioButton>(l, "rbTodosGrupos").Checked = true;
+                C<Button>(l, "button2").PerformClick();
+                Assenta();
+                C<Button>(l, "btSair").PerformClick();
+                Assenta();
+                Assert.DoesNotContain(l, Application.OpenForms.Cast<Form>());
+                aberto();
+            }
+            finally
+            {
+                AppDomain.CurrentDomain.UnhandledException -= fim;
+            }
         }
 
         private static List<string> Horario(loja l, string botao, string dia, int inicio, int fim)
