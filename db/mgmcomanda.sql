@@ -37,6 +37,8 @@ CREATE TABLE IF NOT EXISTS sequencias (
   seqdelivery INT NOT NULL DEFAULT 0,
   seqcomanda INT NOT NULL DEFAULT 0
 ) DEFAULT CHARSET=utf8mb4;
+-- The order pad holds exactly one row here: the imports read max() and only ever UPDATE it.
+INSERT INTO sequencias (seqdelivery, seqcomanda) VALUES (0, 0);
 
 CREATE TABLE IF NOT EXISTS delivery (
   idPedido INT NOT NULL PRIMARY KEY,

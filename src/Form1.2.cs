@@ -50,7 +50,10 @@ namespace AlviRio
                 if (comanda != null)
                 {
                     // Merge matches columns by name, so both SELECTs must keep identical aliases
-                    // for the rows to line up in one grid.
+                    // for the rows to line up in one grid. The two databases number their orders
+                    // independently, so the key that Load put on Pedido is dropped first: a table
+                    // order then no longer overwrites the delivery order with the same number.
+                    pesquisa.PrimaryKey = comanda.PrimaryKey = null;
                     pesquisa.Merge(comanda);
                     comanda.Dispose();
                 }

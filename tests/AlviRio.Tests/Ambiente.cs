@@ -50,7 +50,8 @@ namespace AlviRio.Tests
                     {
                         while (r.Read()) tabelas.Add(r.GetString(0));
                     }
-                    new MySqlCommand(string.Join(";", tabelas.Select(t => "DELETE FROM `" + t + "`")), bd).ExecuteNonQuery();
+                    // The order pad's one sequencias row (db/mgmcomanda.sql) is kept, back at its start values.
+                    new MySqlCommand(string.Join(";", tabelas.Select(t => t == "sequencias" ? "UPDATE sequencias SET seqdelivery=DEFAULT, seqcomanda=DEFAULT" : "DELETE FROM `" + t + "`")), bd).ExecuteNonQuery();
                 }
             }
             File.Delete(ini.Arquivo);

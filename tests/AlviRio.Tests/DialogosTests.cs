@@ -108,6 +108,23 @@ namespace AlviRio.Tests
         }
 
         [Fact]
+        public void Sobre_AbrePeloMenuDoPedidoComAVersao()
+        {
+            var form = Abre();
+            string versao = null;
+            using (Responde<sobre>(s =>
+            {
+                versao = Ctl<Label>(s, "lblVersao").Text;
+                s.Close();
+                return true;
+            }))
+            {
+                Campo<ContextMenuStrip>(form, "contextMenuPedido").Items["sobreToolStripMenuItem"].PerformClick();
+            }
+            Assert.Equal("Versão " + Application.ProductVersion, versao);
+        }
+
+        [Fact]
         public void Avaliacoes_ListaAsNotasDaLojaDosUltimos60Dias()
         {
             Pedido(Apelido, "Ana", 2, nota: 5);

@@ -164,7 +164,7 @@ namespace AlviRio.Tests
         {
             long id = Pedido("Ana", "PEDIDO EFETUADO");
             Item(On, id);
-            Local("INSERT INTO sequencias (seqdelivery, seqcomanda) VALUES (10, 20)");
+            Local("UPDATE sequencias SET seqdelivery=10, seqcomanda=20");
             Local("INSERT INTO produtos (codigo, Descricao, tempopreparo, monitorado) VALUES (501, 'Pizza', 15, 1)");
             Configs.naoenviarwhatsconfirmacaodepedido = false;
             Form1 f = Abre("IntegraVALRALINComanda", "ImprimeAutoAceiteAutomatico");
@@ -197,7 +197,7 @@ namespace AlviRio.Tests
                 Comanda("INSERT INTO acrescimos (apelido, ididelivery, idAcrescimo) VALUES (@p0, @p1, @p2)", Apelido, item, extra);
                 Local("INSERT INTO cadcomanda (numero, Status) VALUES (@p0, @p1)", comanda, comanda == 12 ? 1 : 0);
             }
-            Local("INSERT INTO sequencias (seqdelivery, seqcomanda) VALUES (10, 20)");
+            Local("UPDATE sequencias SET seqdelivery=10, seqcomanda=20");
             Form1 f = Abre("AceitaMesas", "PedidosMesaAuto", "IntegraVALRALINComanda");
             Horario(f, DateTime.Now.DayOfWeek);
             Ciclo(f);
@@ -210,6 +210,27 @@ namespace AlviRio.Tests
             Assert.StartsWith("12|502|Chopp|", itens);
             Assert.Contains("Limao", itens);
             Assert.Contains("gelado", itens);
+        }
+
+        [Fact]
+        public void CicloDeCaptura_MesmoNumeroNoDeliveryENaMesaImportaOsDoisNaComandaComoODbADeixa()
+        {
+            long id = Pedido("Ana", "PEDIDO EFETUADO");
+            Item(On, id);
+            Comanda("INSERT INTO delivery (idpedido, apelido, comanda, mesa, status, nomeCliente, valor) VALUES (@p0, @p1, 12, 3, 'PEDIDO EFETUADO', 'Mesa12', 9.9)", id, Apelido);
+            Item(Comanda, id);
+            Local("INSERT INTO cadcomanda (numero, Status) VALUES (12, 1)");
+            Local("INSERT INTO produtos (codigo, Descricao, tempopreparo, monitorado) VALUES (501, 'Pizza', 15, 1)");
+            Form1 f = Abre("AceitaMesas", "PedidosMesaAuto", "IntegraVALRALINComanda", "ImprimeAutoAceiteAutomatico");
+            Horario(f, DateTime.Now.DayOfWeek);
+            Ciclo(f);
+            Assert.Equal("Ana=PEDIDO ACEITO,Mesa12=PEDIDO ACEITO", Linhas(f));
+            Assert.Equal("PEDIDO ACEITO", Texto(Configs.bancodedados, "SELECT status FROM delivery WHERE idpedido=@p0", id));
+            Assert.Equal("PEDIDO ACEITO", Texto(Configs.bancodedadoscomanda, "SELECT status FROM delivery WHERE idpedido=@p0", id));
+            string local = Configs.bancodedadoslocal;
+            Assert.Equal("1|1", Texto(local, "SELECT CONCAT_WS('|', seqdelivery, seqcomanda) FROM sequencias"));
+            Assert.Equal("1|Ana", Texto(local, "SELECT CONCAT_WS('|', d.idPedido, c.Nome) FROM delivery d JOIN clientes c ON c.Codigo=d.idCliente WHERE d.idsite=@p0", id));
+            Assert.Equal("1|3", Texto(local, "SELECT CONCAT_WS('|', idpedido, Mesa) FROM comanda WHERE Comanda=12"));
         }
 
         [Fact]
