@@ -48,10 +48,6 @@ namespace AlviRio
             return FoneNumero;
         }
 
-        /// <summary>
-        /// This field must stay declared above the connection strings, because static initializers
-        /// run in text order and bancodedadoslocal would otherwise call LerValor on a null ini.
-        /// </summary>
         static ini ini = new ini();
         public static string bancodedados = "server=db-server.example;User Id = app_user; database=selvodex_bd; password=<DB_PASSWORD>;CHARSET=utf8; convert zero datetime=True";
         public static string bancodedadoscomanda = "server=db-server.example;User Id = app_user; database=selvodex_comanda; password=<DB_PASSWORD>;CHARSET=utf8; convert zero datetime=True";
