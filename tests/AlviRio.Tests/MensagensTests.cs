@@ -156,14 +156,42 @@ namespace AlviRio.Tests
             }
         }
 
+        /// <summary>Points the process's local clock at the time zone file <paramref name="id"/> (null: as started).</summary>
+        private static void Fuso(string id)
+        {
+            Environment.SetEnvironmentVariable("TZ", id);
+            TimeZoneInfo.ClearCachedData();
+        }
+
         [Fact]
         public void Totalizadores_UmaVezNoMinutoDoFechamento()
+        {
+            while (DateTime.Now.Second > 45) Thread.Sleep(500);
+            // In the hour after midnight ValidaHorarioFuncionamento clamps the opening side to the
+            // current time, so the closing minute already counts as closed: there the local clock
+            // runs one hour ahead, on the same date as the database, while the test runs.
+            string fuso = Environment.GetEnvironmentVariable("TZ");
+            if (DateTime.Now.Hour == 0)
+            {
+                TimeSpan alvo = TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow) + TimeSpan.FromHours(1);
+                Fuso(TimeZoneInfo.GetSystemTimeZones().First(z => z.GetUtcOffset(DateTime.UtcNow) == alvo).Id);
+            }
+            try
+            {
+                Totalizadores();
+            }
+            finally
+            {
+                Fuso(fuso);
+            }
+        }
+
+        private static void Totalizadores()
         {
             Pedido("Ana", "11911110000", 0, "PEDIDO CONCLUÍDO", 30.5m);
             Pedido("Bia", "11922220000", 0, "PEDIDO ACEITO", 20m);
             Pedido("Caio", "11933330000", 0, "PEDIDO NEGADO", 99m);
             Pedido("Davi", "11944440000", 1, "PEDIDO CONCLUÍDO", 50m);
-            while (DateTime.Now.Second > 45) Thread.Sleep(500);
             Funcionamento(DateTime.Now.DayOfWeek, DateTime.Now.ToString("HH:mm"));
             using (var gw = new Gateway())
             {
