@@ -156,7 +156,7 @@ namespace AlviRio.Tests
             }
         }
 
-        /// <summary>Points the process's local clock at the time zone file <paramref name="id"/> (null: as started).</summary>
+        /// <summary>Points the process's local clock at the time zone file <paramref name="id"/> (null: the machine's own zone).</summary>
         private static void Fuso(string id)
         {
             Environment.SetEnvironmentVariable("TZ", id);
