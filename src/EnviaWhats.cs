@@ -51,10 +51,10 @@ namespace AlviRio
                 // prefix or it ends up doubled.
                 string jsonData = "{\"number\": \"55" + cel + "\",\"options\": {\"delay\": 1200 },";
                 url = Configs.baseURl + "/message/sendText/" + instancia;
-                // The JSON is built by hand, so backslash is escaped before quote; reversing that
-                // order would double the backslashes added for quotes. Only Environment.NewLine is
-                // mapped to \n, so a bare "\n" stays a raw newline.
-                var content = new StringContent(jsonData + "\"textMessage\": {\"text\": \"" + msg.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace(Environment.NewLine, "\\n") + "\"}" + "}", Encoding.UTF8, "application/json");
+                // The JSON is built by hand around the text, which JsonConvert.ToString quotes and
+                // escapes (quotes, backslashes, line breaks, tabs and other control characters);
+                // Environment.NewLine is first mapped to a single \n.
+                var content = new StringContent(jsonData + "\"textMessage\": {\"text\": " + Newtonsoft.Json.JsonConvert.ToString(msg.Replace(Environment.NewLine, "\n")) + "}" + "}", Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await httpClient.PostAsync(url, content);
                 if (response.IsSuccessStatusCode)
                 {

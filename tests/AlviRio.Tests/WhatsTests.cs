@@ -10,11 +10,11 @@ namespace AlviRio.Tests
         {
             using (var gw = new Gateway())
             {
-                string texto = "Olá \"Ana\" c:\\pasta" + System.Environment.NewLine + "fim";
+                string texto = "Olá \"Ana\" c:\\pasta" + System.Environment.NewLine + "fim\n\tok";
                 Assert.True(EnviaWhats.EnviaMsgTexto("11988887777", texto, Apelido).Result);
                 var m = Assert.Single(gw.Mensagens());
                 Assert.Equal("5511988887777", (string)m["number"]);
-                Assert.Equal("Olá \"Ana\" c:\\pasta\nfim", (string)m["text"]);
+                Assert.Equal("Olá \"Ana\" c:\\pasta\nfim\n\tok", (string)m["text"]);
                 Assert.Equal(Apelido, (string)m["instance"]);
             }
         }
