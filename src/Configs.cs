@@ -413,7 +413,7 @@ namespace AlviRio
                 int falhas = 0;
                 using (HttpClient client = new HttpClient())
                 {
-                    var notification = new { title = mensagem, body = titulo };
+                    var notification = new { title = titulo, body = mensagem };
                     var message = new
                     {
                         message = new
