@@ -503,7 +503,7 @@ namespace AlviRio
             {
                 string url = "";
 
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
                 client.DefaultRequestHeaders.Accept.Add(
                     new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -512,7 +512,7 @@ namespace AlviRio
                 client.DefaultRequestHeaders.CacheControl = new CacheControlHeaderValue { NoCache = true };
                 url = baseURl + "/instance/connectionState/" + instancia;
 
-                HttpResponseMessage response = await client.GetAsync(url);
+                using HttpResponseMessage response = await client.GetAsync(url);
                 if (response.IsSuccessStatusCode)
                 {
                     var dados = JsonConvert.DeserializeObject<dynamic>(await response.Content.ReadAsStringAsync());

@@ -41,7 +41,7 @@ namespace AlviRio
             try
             {
                 string url = "";
-                HttpClient httpClient = new HttpClient();
+                using HttpClient httpClient = new HttpClient();
                 httpClient.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
                 httpClient.DefaultRequestHeaders.Add("User-Agent", "WPSADMIN");
                 httpClient.DefaultRequestHeaders.Add("apikey", Configs.apikey);
@@ -93,7 +93,7 @@ namespace AlviRio
             try
             {
                 string url = "https://selvodex.app/go/dash/acesso.ajax.php";
-                HttpClient httpClient = new HttpClient();
+                using HttpClient httpClient = new HttpClient();
                 var uribuilder = new UriBuilder(url);
                 uribuilder.Query = "cpfcnpj=" + cpfcnpj + "&email=" + email + "&tp=sen";
                 string d = uribuilder.ToString();
