@@ -95,14 +95,14 @@ namespace AlviRio
                 string url = "https://selvodex.app/go/dash/acesso.ajax.php";
                 using HttpClient httpClient = new HttpClient();
                 var uribuilder = new UriBuilder(url);
-                uribuilder.Query = "cpfcnpj=" + cpfcnpj + "&email=" + email + "&tp=sen";
+                uribuilder.Query = "cpfcnpj=" + Uri.EscapeDataString(cpfcnpj) + "&email=" + Uri.EscapeDataString(email) + "&tp=sen";
                 string d = uribuilder.ToString();
                 // Sets TLS 1.2 process-wide, affecting every later HTTPS call, not just this one.
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
                 var response = await httpClient.GetAsync(d);
-                // Returns true whenever a response arrives, whatever its status code.
+                // Returns true only when the dashboard answers with a success status.
                 var r = await response.Content.ReadAsStringAsync();
-                return true;
+                return response.IsSuccessStatusCode;
             }
             catch (Exception e)
             {
