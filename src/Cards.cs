@@ -95,13 +95,13 @@ namespace AlviRio
             };
             Controls.Add(datapedido);
             
-            // Each PictureBox gets its own Bitmap copy of the resource, so disposing one card's
-            // image doesn't affect the others.
+            // Each read of the resource makes a new Bitmap, so each PictureBox has its own and
+            // disposing one card's image doesn't affect the others.
             imgCliente = new PictureBox()
             {
-                Location = new Point(2, 50),
+                Location = new Point(2, 100),
                 Size = new Size(34, 34),
-                Image = new Bitmap(Properties.Resources.cancel_26px),
+                Image = Properties.Resources.cancel_26px,
                 SizeMode = PictureBoxSizeMode.CenterImage
             };
             Controls.Add(imgCliente);
@@ -135,9 +135,9 @@ namespace AlviRio
 
             imgLoja = new PictureBox()
             {
-                Location = new Point(2, 100),
+                Location = new Point(2, 50),
                 Size = new Size(34, 34),
-                Image = new Bitmap(Properties.Resources.cancel_26px),
+                Image = Properties.Resources.cancel_26px,
                 SizeMode = PictureBoxSizeMode.CenterImage
             };
             Controls.Add(imgLoja);
@@ -172,7 +172,7 @@ namespace AlviRio
             {
                 Location = new Point(2, 150),
                 Size = new Size(34, 34),
-                Image = new Bitmap(Properties.Resources.cancel_26px),
+                Image = Properties.Resources.cancel_26px,
                 SizeMode = PictureBoxSizeMode.CenterImage
             };
             Controls.Add(imgTipo);
