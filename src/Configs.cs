@@ -351,7 +351,7 @@ namespace AlviRio
                 {
                     foreach (var token in tokens)
                     {
-                        var notification = new { title = mensagem, body = titulo };
+                        var notification = new { title = titulo, body = mensagem };
                         var message = new
                         {
                             message = new

@@ -409,7 +409,7 @@ namespace AlviRio
                 {
                     return;
                 }
-                if (await Configs.enviarNotificacoes(new List<string> { cliente.Rows[0]["token"].ToString() }, Configs.NomeEmpresa, cliente.Rows[0]["nomeCliente"] + ", " + mensagem) != 0)
+                if (await Configs.enviarNotificacoes(new List<string> { cliente.Rows[0]["token"].ToString() }, cliente.Rows[0]["nomeCliente"] + ", " + mensagem, Configs.NomeEmpresa) != 0)
                 {
                     GravaLog("Não foi possivel notificar o aplicativo do cliente do pedido " + pedido);
                 }
