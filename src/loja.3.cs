@@ -112,7 +112,7 @@ namespace AlviRio
         {
             if (e.KeyCode == Keys.Enter)
             {
-                CarregaProdutos(dgGrupo.CurrentRow.Cells["idgrupo"].Value.ToString(), textBox3.Text);
+                CarregaProdutos(dgGrupo.CurrentRow == null ? "" : dgGrupo.CurrentRow.Cells["idgrupo"].Value.ToString(), textBox3.Text);
             }
         }
 

@@ -239,6 +239,13 @@ namespace AlviRio.Tests
             C<TextBox>(l, "textBox3").Text = "suc";
             Chama(l, "textBox3_KeyDown", C<TextBox>(l, "textBox3"), new KeyEventArgs(Keys.Enter));
             Assert.Equal(new[] { "Suco" }, Coluna(prods, "Descrição"));
+
+            C<RadioButton>(l, "rbInativosGrupos").Checked = true;
+            Assenta();
+            Assert.Empty(Coluna(C<DataGridView>(l, "dgGrupo"), "Nome"));
+            C<TextBox>(l, "textBox3").Text = "urg";
+            Chama(l, "textBox3_KeyDown", C<TextBox>(l, "textBox3"), new KeyEventArgs(Keys.Enter));
+            Assert.Equal(new[] { "X-Burger" }, Coluna(prods, "Descrição"));
         }
 
         private static void Edita(loja l, string preco, string estoque = "", string anterior = "0")
