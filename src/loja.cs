@@ -512,7 +512,7 @@ namespace AlviRio
     private void CarregaHorarios()
     {
 
-      // Ordering by the Dia alias sorts by day name rather than by day number.
+      // Ordered by day number (0 Sunday to 6 Saturday), so the week reads in order.
       string comando = "SELECT   case when diasemana = 0 then 'Domingo' " +
                                       @" when diasemana = 1 then 'Segunda' 
                                      when diasemana = 2 then 'Terça' 
@@ -522,7 +522,7 @@ namespace AlviRio
                                      when diasemana = 6 then 'Sábado' ELSE NULL END AS Dia, " +
                                      "horarioinicial AS Inicio, horariofinal AS Final, id  " +
                                     " FROM funcionamento  where apelido = '" + EscapaSql(Configs.apelido) + "' " +
-                                    " ORDER BY Dia";
+                                    " ORDER BY diasemana";
 
       if (cmbTipoHorarios.Text == "Delivery")
       {
