@@ -545,6 +545,10 @@ namespace AlviRio
       timer1.Enabled = false;
 
       CarregaConfig();
+      if (IsDisposed)
+      {
+        return;
+      }
       lblEmpresa.Text = Configs.NomeEmpresa;
       lblEmpresa2.Text = Configs.EnderecoEmpresa + "\n" + Configs.CidadeEmpresa + " - " + Configs.EstadoEmpresa +
                           "\nWhatsapp: " + Configs.whats + " - e-mail: " + Configs.email;
