@@ -480,14 +480,17 @@ namespace AlviRio
             string S = "";
             string WWW = "";
             string WW = "";
-            if (rbAtivosGrupos.Checked) { WW = WW + "AND ativo='S' "; }
-            if (rbInativosGrupos.Checked) { WW = WW + "AND ativo='N' "; }
-            foreach (DataGridViewRow row in dgGrupo.Rows)
+            this.Invoke((MethodInvoker)delegate ()
             {
-                C = row.Cells["idgrupo"].Value.ToString();
-                WWW = WWW + " when idgrupo = " + C + " then " + ordem;
-                ordem++;
-            }
+                if (rbAtivosGrupos.Checked) { WW = WW + "AND ativo='S' "; }
+                if (rbInativosGrupos.Checked) { WW = WW + "AND ativo='N' "; }
+                foreach (DataGridViewRow row in dgGrupo.Rows)
+                {
+                    C = row.Cells["idgrupo"].Value.ToString();
+                    WWW = WWW + " when idgrupo = " + C + " then " + ordem;
+                    ordem++;
+                }
+            });
             S = "UPDATE grupos SET ordem = (case ";
             S = S + WWW;
             S = S + " end) WHERE apelido = '" + Configs.apelido + "'" + WW;
