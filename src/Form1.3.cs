@@ -111,8 +111,8 @@ namespace AlviRio
                             GravaLog("Não foi possivel gravar endereço " + idPedido);
                             return false;
                         }
-                        sql = "select id from enderecos order by id desc limit 1";
-                        consulta = Banco.consulta(sql);
+                        sql = "select id from enderecos where idcliente = @idcliente order by id desc limit 1";
+                        consulta = Banco.consulta(sql, new MySqlParameter("@idcliente", codCliente));
                         if (consulta == null)
                         {
                             GravaLog("Não foi possivel encontrar endereço " + idPedido);
@@ -164,8 +164,8 @@ namespace AlviRio
                         GravaLog("Não foi possivel gravar endereço " + idPedido);
                         return false;
                     }
-                    sql = "select id from enderecos order by id desc limit 1";
-                    consulta = Banco.consulta(sql);
+                    sql = "select id from enderecos where idcliente = @idcliente order by id desc limit 1";
+                    consulta = Banco.consulta(sql, new MySqlParameter("@idcliente", codCliente));
                     if (consulta == null)
                     {
                         GravaLog("Não foi possivel encontrar endereço " + idPedido);
@@ -310,7 +310,10 @@ namespace AlviRio
                 taxa = taxa.Replace(",", ".");
                 desconto = desconto.Replace(",", ".");
                 payuTransactionId = payuTransactionId.Replace(",", ".");
-                troco = consTemp.Rows[0]["troco"].ToString();
+                if (!String.IsNullOrEmpty(consTemp.Rows[0]["troco"].ToString()))
+                {
+                    troco = consTemp.Rows[0]["troco"].ToString();
+                }
                 troco = troco.Replace(",", ".");
                 string strDthrEnt = "";
                 string strDtEnt = "";
