@@ -69,7 +69,8 @@ namespace AlviRio
                 }
 
                 sql = "Select * from enderecos where fone like '%" + EscapaSql(whats.Trim()) + "%'";
-                DataTable consulta = Banco.consulta(sql);
+                //telefone vazio ou com menos de 8 dígitos casaria com o de outro cliente: cadastra cliente novo
+                DataTable consulta = whats.Trim().Length < 8 ? null : Banco.consulta(sql);
                 if (consulta != null)//caso ache o telefone, verifica se endereco foi alterado
                 {
                     idEndereco = consulta.Rows[0]["id"].ToString();
@@ -377,7 +378,7 @@ namespace AlviRio
                 foreach (DataRow dtIt in itens.Rows)
                 {
                     string obs = "";
-                    string idmeia = "";
+                    string idmeia = "0";
                     string idmeia_descr = dtIt["idmeia"].ToString();
                     string sinalMeia = "";
                     string tempopreparo = "";
@@ -600,7 +601,7 @@ namespace AlviRio
                 foreach (DataRow dtIt in itens.Rows)
                 {
                     string obs = TrazerOpcionais(dtIt["idlanc"].ToString(), "COMANDA");
-                    string idmeia = "";
+                    string idmeia = "0";
                     string idmeia_descr = dtIt["idmeia"].ToString();
                     string sinalMeia = "";
                     string tempopreparo = "";
@@ -681,9 +682,7 @@ namespace AlviRio
                 {
                     consTemp.Dispose();
                 }
-                ConfirmaPedido(idPedido, "COMANDA");
-
-                return true;
+                return ConfirmaPedido(idPedido, "COMANDA");
             }
             catch (Exception ex)
             {

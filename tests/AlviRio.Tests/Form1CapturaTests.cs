@@ -213,6 +213,44 @@ namespace AlviRio.Tests
         }
 
         [Fact]
+        public void CicloDeCaptura_DeliverySemFoneEComMeiaSemProdutoEntraInteiroEmClienteNovo()
+        {
+            long id = Pedido("Ana", "PEDIDO EFETUADO");
+            On("UPDATE delivery SET whats=''");
+            Item(On, id);
+            On("UPDATE idelivery SET idmeia=0");
+            Local("INSERT INTO clientes (Codigo, Nome) VALUES (7, 'Bruno')");
+            Local("INSERT INTO enderecos (idCliente, Fone) VALUES (7, '11977776666')");
+            Form1 f = Abre("IntegraVALRALINComanda", "ImprimeAutoAceiteAutomatico");
+            Horario(f, DateTime.Now.DayOfWeek);
+            Ciclo(f);
+            Assert.Equal("Ana|Pizza Grande|0", Texto(Configs.bancodedadoslocal, "SELECT CONCAT_WS('|', c.Nome, i.Descricao2, i.idmeia) " +
+                "FROM delivery d JOIN clientes c ON c.Codigo=d.idCliente JOIN idelivery i ON i.idpedido=d.idPedido WHERE d.idsite=@p0", id));
+        }
+
+        [Fact]
+        public void CicloDeCaptura_PedidoDeMesaGravaItemComMeiaSemProdutoENaoAceitaSemConfirmar()
+        {
+            long produto = Comanda("INSERT INTO produtos (apelido, Descricao, codigopdv) VALUES (@p0, 'Chopp', 502)", Apelido);
+            long id = Comanda("INSERT INTO delivery (apelido, comanda, mesa, status, nomeCliente) VALUES (@p0, 12, 3, 'PEDIDO EFETUADO', 'Mesa12')", Apelido);
+            Comanda("INSERT INTO idelivery (apelido, idpedido, idproduto, idmeia) VALUES (@p0, @p1, @p2, 0)", Apelido, id, produto);
+            Local("INSERT INTO cadcomanda (numero) VALUES (12)");
+            Form1 f = Abre("AceitaMesas", "PedidosMesaAuto", "IntegraVALRALINComanda");
+            Horario(f, DateTime.Now.DayOfWeek);
+            Comanda("CREATE TRIGGER falha BEFORE UPDATE ON delivery FOR EACH ROW SIGNAL SQLSTATE '45000'");
+            try
+            {
+                Ciclo(f);
+            }
+            finally
+            {
+                Comanda("DROP TRIGGER falha");
+            }
+            Assert.Equal("Mesa12=PEDIDO EFETUADO", Linhas(f));
+            Assert.Equal("12|502|Chopp", Texto(Configs.bancodedadoslocal, "SELECT CONCAT_WS('|', Comanda, idProduto, Descricao2) FROM itemcomanda"));
+        }
+
+        [Fact]
         public void CicloDeCaptura_MesmoNumeroNoDeliveryENaMesaImportaOsDoisNaComandaComoODbADeixa()
         {
             long id = Pedido("Ana", "PEDIDO EFETUADO");
