@@ -22,16 +22,27 @@ namespace AlviRio
             return decimal.Parse(valor, NumberStyles.Float, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
         }
 
+        private void DesfazDelivery(int numpedido, string idPedido)
+        //apaga o que a importação já gravou do pedido, para que a próxima não o duplique
+        {
+            if (!Banco.ComandoSql("delete d, i, o, p from delivery d left join idelivery i on i.idpedido = d.idPedido " +
+                "left join ideliveryopc o on o.iditemcomanda = i.idlanc left join dpagamentos p on p.comanda = d.idPedido and p.idcond = 994 " +
+                "where d.idPedido = @numpedido and d.idsite = @idsite", new MySqlParameter("@numpedido", numpedido), new MySqlParameter("@idsite", idPedido)))
+            {
+                GravaLog("Não foi possivel desfazer a importação do pedido " + idPedido);
+            }
+        }
+
         private bool ImportaVALRALINComanda(string idPedido)
         //rotna para importar pedido delivery para o VALRALINComanda
         {
+            int numpedido = 0;
             try
             {
                 string sql = "";
                 string whats = "";
                 string codCliente = "";
                 string idEndereco = "";
-                int numpedido = 0;
                 string datanasc = "";
                 bool enderecoalterado = false;
 
@@ -372,6 +383,7 @@ namespace AlviRio
                 if (itens == null)
                 {
                     GravaLog("Não foi possivel encontrar produtos para o pedido " + idPedido);
+                    DesfazDelivery(numpedido, idPedido);
                     return false;
                 }
                 Application.DoEvents();
@@ -440,6 +452,8 @@ namespace AlviRio
                     {
                         GravaLog("Não foi possivel gravar item de delivery " + idPedido +
                             System.Environment.NewLine + sql);
+                        DesfazDelivery(numpedido, idPedido);
+                        return false;
                     }
                     // grava opcionais
                     string item = "";
@@ -491,6 +505,7 @@ namespace AlviRio
             catch (Exception ex)
             {
                 GravaLog("erro importamgmcomanda " + ex.Message);
+                DesfazDelivery(numpedido, idPedido);
                 return false;
             }
 

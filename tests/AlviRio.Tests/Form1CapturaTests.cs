@@ -228,6 +228,26 @@ namespace AlviRio.Tests
                 "FROM delivery d JOIN clientes c ON c.Codigo=d.idCliente JOIN idelivery i ON i.idpedido=d.idPedido WHERE d.idsite=@p0", id));
         }
 
+        // A failing database statement is stood in for by a trigger that the test drops again.
+        [Fact]
+        public void CicloDeCaptura_ItemDeliveryQueNaoGravaNaoAceitaNemDeixaPedidoPelaMetade()
+        {
+            Item(On, Pedido("Ana", "PEDIDO EFETUADO"));
+            Form1 f = Abre("IntegraVALRALINComanda", "ImprimeAutoAceiteAutomatico");
+            Horario(f, DateTime.Now.DayOfWeek);
+            Local("CREATE TRIGGER falha BEFORE INSERT ON idelivery FOR EACH ROW SIGNAL SQLSTATE '45000'");
+            try
+            {
+                Ciclo(f);
+            }
+            finally
+            {
+                Local("DROP TRIGGER falha");
+            }
+            Assert.Equal("Ana=PEDIDO EFETUADO", Linhas(f));
+            Assert.Equal("0", Texto(Configs.bancodedadoslocal, "SELECT COUNT(*) FROM delivery"));
+        }
+
         [Fact]
         public void CicloDeCaptura_PedidoDeMesaGravaItemComMeiaSemProdutoENaoAceitaSemConfirmar()
         {
