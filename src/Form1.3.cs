@@ -22,16 +22,27 @@ namespace AlviRio
             return decimal.Parse(valor, NumberStyles.Float, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
         }
 
+        private void DesfazDelivery(int numpedido, string idPedido)
+        //apaga o que a importação já gravou do pedido, para que a próxima não o duplique
+        {
+            if (!Banco.ComandoSql("delete d, i, o, p from delivery d left join idelivery i on i.idpedido = d.idPedido " +
+                "left join ideliveryopc o on o.iditemcomanda = i.idlanc left join dpagamentos p on p.comanda = d.idPedido and p.idcond = 994 " +
+                "where d.idPedido = @numpedido and d.idsite = @idsite", new MySqlParameter("@numpedido", numpedido), new MySqlParameter("@idsite", idPedido)))
+            {
+                GravaLog("Não foi possivel desfazer a importação do pedido " + idPedido);
+            }
+        }
+
         private bool ImportaVALRALINComanda(string idPedido)
         //rotna para importar pedido delivery para o VALRALINComanda
         {
+            int numpedido = 0;
             try
             {
                 string sql = "";
                 string whats = "";
                 string codCliente = "";
                 string idEndereco = "";
-                int numpedido = 0;
                 string datanasc = "";
                 bool enderecoalterado = false;
 
@@ -69,7 +80,8 @@ namespace AlviRio
                 }
 
                 sql = "Select * from enderecos where fone like '%" + EscapaSql(whats.Trim()) + "%'";
-                DataTable consulta = Banco.consulta(sql);
+                //telefone vazio ou com menos de 8 dígitos casaria com o de outro cliente: cadastra cliente novo
+                DataTable consulta = whats.Trim().Length < 8 ? null : Banco.consulta(sql);
                 if (consulta != null)//caso ache o telefone, verifica se endereco foi alterado
                 {
                     idEndereco = consulta.Rows[0]["id"].ToString();
@@ -111,8 +123,8 @@ namespace AlviRio
                             GravaLog("Não foi possivel gravar endereço " + idPedido);
                             return false;
                         }
-                        sql = "select id from enderecos order by id desc limit 1";
-                        consulta = Banco.consulta(sql);
+                        sql = "select id from enderecos where idcliente = @idcliente order by id desc limit 1";
+                        consulta = Banco.consulta(sql, new MySqlParameter("@idcliente", codCliente));
                         if (consulta == null)
                         {
                             GravaLog("Não foi possivel encontrar endereço " + idPedido);
@@ -164,8 +176,8 @@ namespace AlviRio
                         GravaLog("Não foi possivel gravar endereço " + idPedido);
                         return false;
                     }
-                    sql = "select id from enderecos order by id desc limit 1";
-                    consulta = Banco.consulta(sql);
+                    sql = "select id from enderecos where idcliente = @idcliente order by id desc limit 1";
+                    consulta = Banco.consulta(sql, new MySqlParameter("@idcliente", codCliente));
                     if (consulta == null)
                     {
                         GravaLog("Não foi possivel encontrar endereço " + idPedido);
@@ -310,7 +322,10 @@ namespace AlviRio
                 taxa = taxa.Replace(",", ".");
                 desconto = desconto.Replace(",", ".");
                 payuTransactionId = payuTransactionId.Replace(",", ".");
-                troco = consTemp.Rows[0]["troco"].ToString();
+                if (!String.IsNullOrEmpty(consTemp.Rows[0]["troco"].ToString()))
+                {
+                    troco = consTemp.Rows[0]["troco"].ToString();
+                }
                 troco = troco.Replace(",", ".");
                 string strDthrEnt = "";
                 string strDtEnt = "";
@@ -368,13 +383,14 @@ namespace AlviRio
                 if (itens == null)
                 {
                     GravaLog("Não foi possivel encontrar produtos para o pedido " + idPedido);
+                    DesfazDelivery(numpedido, idPedido);
                     return false;
                 }
                 Application.DoEvents();
                 foreach (DataRow dtIt in itens.Rows)
                 {
                     string obs = "";
-                    string idmeia = "";
+                    string idmeia = "0";
                     string idmeia_descr = dtIt["idmeia"].ToString();
                     string sinalMeia = "";
                     string tempopreparo = "";
@@ -436,6 +452,8 @@ namespace AlviRio
                     {
                         GravaLog("Não foi possivel gravar item de delivery " + idPedido +
                             System.Environment.NewLine + sql);
+                        DesfazDelivery(numpedido, idPedido);
+                        return false;
                     }
                     // grava opcionais
                     string item = "";
@@ -487,6 +505,7 @@ namespace AlviRio
             catch (Exception ex)
             {
                 GravaLog("erro importamgmcomanda " + ex.Message);
+                DesfazDelivery(numpedido, idPedido);
                 return false;
             }
 
@@ -597,7 +616,7 @@ namespace AlviRio
                 foreach (DataRow dtIt in itens.Rows)
                 {
                     string obs = TrazerOpcionais(dtIt["idlanc"].ToString(), "COMANDA");
-                    string idmeia = "";
+                    string idmeia = "0";
                     string idmeia_descr = dtIt["idmeia"].ToString();
                     string sinalMeia = "";
                     string tempopreparo = "";
@@ -678,9 +697,7 @@ namespace AlviRio
                 {
                     consTemp.Dispose();
                 }
-                ConfirmaPedido(idPedido, "COMANDA");
-
-                return true;
+                return ConfirmaPedido(idPedido, "COMANDA");
             }
             catch (Exception ex)
             {
