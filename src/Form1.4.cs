@@ -437,7 +437,9 @@ namespace AlviRio
 
         private void EnviaComandas()
         {
-            this.Invoke(new MethodInvoker(delegate ()
+            // Runs on the thread Timer5_Tick starts, so the queries and the upload do not hold
+            // up the window; GravaLog passes its lines to the window itself.
+            new MethodInvoker(delegate ()
             {
                 try
                 {
@@ -468,6 +470,7 @@ namespace AlviRio
                         if (itemcomandas == null)
                         {
                             GravaLog("Comanda sem itens " + row["comanda"].ToString());
+                            consumacomanda = "";
                         }
                         else
                         {
@@ -569,7 +572,7 @@ namespace AlviRio
                 {
                     GravaLog("Erro enviacomandas() " + ex.Message);
                 }
-            }));
+            }).Invoke();
         }
 
         private List<ResultadoJson> EnviaConsumoComanda(List<object> ListaEnvio)

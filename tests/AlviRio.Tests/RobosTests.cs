@@ -1,7 +1,11 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using AlviRio;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace AlviRio.Tests
@@ -65,6 +69,53 @@ namespace AlviRio.Tests
 
             Assert.True(Espera(() => NaLista(f, "Não foi possível atualizar comandas online"), 30000));
             Assert.Equal(0, Convert.ToInt32(Valor(Configs.bancodedadoslocal, "SELECT status FROM comanda WHERE Comanda=12")));
+        }
+
+        /// <summary>Sends the vendor's comanda API address to a local listener.</summary>
+        private sealed class Api : IWebRequestCreate
+        {
+            public static string Url = "http://127.0.0.1:9/";
+            public WebRequest Create(Uri uri) => WebRequest.CreateDefault(new Uri(Url));
+        }
+
+        [Fact]
+        public void Timer5_EnviaCadaComandaComSeusItensForaDaTelaEFechaAsQueAApiFecha()
+        {
+            var porta = new TcpListener(IPAddress.Loopback, 0);
+            porta.Start();
+            Api.Url = "http://127.0.0.1:" + ((IPEndPoint)porta.LocalEndpoint).Port + "/";
+            porta.Stop();
+            WebRequest.RegisterPrefix("https://delivery.example/api/v2/setcomanda/", new Api());
+            var api = new HttpListener();
+            api.Prefixes.Add(Api.Url);
+            api.Start();
+            try
+            {
+                Form1 f = AbreForm1();
+                Local("INSERT INTO comanda (idpedido, Comanda, Inicio) VALUES (1, 12, NOW()), (2, 13, NOW())");
+                Local("INSERT INTO itemcomanda (Comanda, qtde, valor, Descricao2, DataHora) VALUES (12, 2, 9.5, 'Chopp', NOW())");
+
+                Chama(f, "Timer5_Tick", null, EventArgs.Empty);
+
+                // Waits without pumping the window's messages.
+                var pedido = api.BeginGetContext(null, null);
+                Assert.True(pedido.AsyncWaitHandle.WaitOne(15000));
+                var contexto = api.EndGetContext(pedido);
+                var enviadas = JArray.Parse(new StreamReader(contexto.Request.InputStream).ReadToEnd());
+                Assert.Contains("Chopp", (string)enviadas[0]["itens"]);
+                Assert.Equal("13", (string)enviadas[1]["comanda"]);
+                Assert.Equal("", (string)enviadas[1]["itens"]);
+                using (var resposta = new StreamWriter(contexto.Response.OutputStream))
+                {
+                    resposta.Write("[{\"Comanda\":\"12\",\"Status\":\"F\"}]");
+                }
+                Assert.True(Espera(() => Convert.ToInt32(Valor(Configs.bancodedadoslocal, "SELECT status FROM comanda WHERE Comanda=12")) == 3));
+            }
+            finally
+            {
+                api.Close();
+                Api.Url = "http://127.0.0.1:9/";
+            }
         }
 
         [Fact]
