@@ -156,7 +156,7 @@ namespace AlviRio
             if (Configs.RobJaEstaRodando())
             {
                 MessageBox.Show("Já existe um Selvodex aberto.", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                Application.Exit();
+                Environment.Exit(0);
             }
 
             ini.iniciar();
@@ -357,6 +357,10 @@ namespace AlviRio
                 // If an update is pending, this call closes the form and exits the thread, so the
                 // startup that follows does not run.
                 verificaAtualizacaoExe();
+                if (IsDisposed)
+                {
+                    return;
+                }
 
 
             pnAguarde.Visible = true;
@@ -367,9 +371,11 @@ namespace AlviRio
             pnAguarde.Visible = false;
 
             }
-            catch
+            catch (Exception erro)
             {
-                MessageBox.Show("Bem Vindo. É necessário configurar os dados da loja para sincronismo", "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                GravaLog("erro Form1_Load " + erro.Message);
+                pnAguarde.Visible = false;
+                MessageBox.Show("Erro iniciando sistema " + erro.Message + ". Verifique os dados da loja para sincronismo", "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Configuracoes x = new Configuracoes();
                 x.ShowDialog();
             }

@@ -92,6 +92,29 @@ namespace AlviRio.Tests
         }
 
         [Fact]
+        public void Inicio_ComAtualizacaoBaixadaChamaOCopiadorESaiSemCarregarALoja()
+        {
+            // Mono reads "c:/..." files beside the tests but starts "c:/x.exe" as "/x.exe".
+            Directory.CreateDirectory("c:/mgmcomanda/selvodex/update/selvodex");
+            File.WriteAllText("c:/mgmcomanda/selvodex/update/selvodex/AlviRio.exe", "");
+            Directory.CreateDirectory("/mgmcomanda/selvodex");
+            File.WriteAllText("/mgmcomanda/selvodex/copiaatualizacao.exe", "#!/bin/sh\necho $1 > /mgmcomanda/copiou\n");
+            Process.Start("chmod", "+x /mgmcomanda/selvodex/copiaatualizacao.exe").WaitForExit();
+            Configs.NomeEmpresa = "";
+            try
+            {
+                Assert.True(Abre().IsDisposed);
+                Assert.True(Espera(() => File.Exists("/mgmcomanda/copiou")));
+                Assert.Equal("", Configs.NomeEmpresa);
+            }
+            finally
+            {
+                Directory.Delete("c:", true);
+                Directory.Delete("/mgmcomanda", true);
+            }
+        }
+
+        [Fact]
         public void InicioSistema_CarregaConfigDaLojaPedeTemposEFicaSemConexaoComChaveDesconhecida()
         {
             Config("fechado", "0");
