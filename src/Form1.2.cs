@@ -210,8 +210,9 @@ namespace AlviRio
                         {
                             GravaLog("Não monitorando, fora do horário de funcionamento");
                             lblStatus.Text = "Fora do horário de funcionamento";
-                            // Every exit path restarts timerCapturarPedido, so polling resumes on
-                            // its interval even after being out of hours or after an exception.
+                            // Every exit path restarts timerCapturarPedido (after the row loop only
+                            // while capture is not paused), so polling resumes on its interval even
+                            // after being out of hours or after an exception.
                             timerCapturarPedido.Enabled = true;
                             timerCapturarPedido.Start();
                             return;
@@ -238,8 +239,12 @@ namespace AlviRio
                     }
                     trazerDetalhadoDoPedido("");
                     
-                    timerCapturarPedido.Enabled = true;
-                    timerCapturarPedido.Start();
+                    // A pause pressed while the row loop ran (DoEvents) keeps the timer stopped.
+                    if (btnCapturar.Text == "Pausar")
+                    {
+                        timerCapturarPedido.Enabled = true;
+                        timerCapturarPedido.Start();
+                    }
                 }
                 catch(Exception ex) {
                     GravaLog("erro capturapedidos() " + ex.Message);

@@ -50,6 +50,7 @@ namespace AlviRio.Tests
 
         private static void Ciclo(Form1 f)
         {
+            Campo<Button>(f, "btnCapturar").Text = "Pausar"; // as the button leaves it
             Chama(f, "timer1_Tick", null, EventArgs.Empty);
             Assert.True(Espera(() => Campo<Timer>(f, "timerCapturarPedido").Enabled, 30000));
         }
