@@ -253,6 +253,10 @@ namespace AlviRio
             {
                 MessageBox.Show("Erro iniciando sistema " + e.Message, "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
+            finally
+            {
+                pnAguarde.Visible = false;
+            }
         }
 
         private void TxTempodePreparoX_TextChanged(object sender, EventArgs e)

@@ -667,9 +667,9 @@ namespace AlviRio
                         {
                             // Both marker copies are created before the worker starts, so a later
                             // tick on the same day skips the run even while the first one is still
-                            // going. File.Create returns open streams that are never disposed.
-                            File.Create("pedidosxdias_" + DateTime.Now.ToShortDateString().Replace("/", "-").Replace("\\", "-") + ".txt");
-                            File.Create("C:\\VALRALINComanda\\selvodex\\pedidosxdias_" + DateTime.Now.ToShortDateString().Replace("/", "-").Replace("\\", "-") + ".txt");
+                            // going. The streams File.Create opens are closed at once.
+                            File.Create("pedidosxdias_" + DateTime.Now.ToShortDateString().Replace("/", "-").Replace("\\", "-") + ".txt").Dispose();
+                            File.Create("C:\\VALRALINComanda\\selvodex\\pedidosxdias_" + DateTime.Now.ToShortDateString().Replace("/", "-").Replace("\\", "-") + ".txt").Dispose();
 
                             new System.Threading.Thread(delegate ()
                             {
