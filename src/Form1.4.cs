@@ -253,6 +253,10 @@ namespace AlviRio
             {
                 MessageBox.Show("Erro iniciando sistema " + e.Message, "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
+            finally
+            {
+                pnAguarde.Visible = false;
+            }
         }
 
         private void TxTempodePreparoX_TextChanged(object sender, EventArgs e)
@@ -437,7 +441,9 @@ namespace AlviRio
 
         private void EnviaComandas()
         {
-            this.Invoke(new MethodInvoker(delegate ()
+            // Runs on the thread Timer5_Tick starts, so the queries and the upload do not hold
+            // up the window; GravaLog passes its lines to the window itself.
+            new MethodInvoker(delegate ()
             {
                 try
                 {
@@ -468,6 +474,7 @@ namespace AlviRio
                         if (itemcomandas == null)
                         {
                             GravaLog("Comanda sem itens " + row["comanda"].ToString());
+                            consumacomanda = "";
                         }
                         else
                         {
@@ -569,7 +576,7 @@ namespace AlviRio
                 {
                     GravaLog("Erro enviacomandas() " + ex.Message);
                 }
-            }));
+            }).Invoke();
         }
 
         private List<ResultadoJson> EnviaConsumoComanda(List<object> ListaEnvio)

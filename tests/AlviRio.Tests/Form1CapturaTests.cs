@@ -50,6 +50,7 @@ namespace AlviRio.Tests
 
         private static void Ciclo(Form1 f)
         {
+            Campo<Button>(f, "btnCapturar").Text = "Pausar"; // as the button leaves it
             Chama(f, "timer1_Tick", null, EventArgs.Empty);
             Assert.True(Espera(() => Campo<Timer>(f, "timerCapturarPedido").Enabled, 30000));
         }
@@ -89,6 +90,29 @@ namespace AlviRio.Tests
             Assert.True(configuracoes);
             Assert.Equal("", Configs.Ativacao);
             Assert.True(Campo<Timer>(f, "timerSemConexao").Enabled);
+        }
+
+        [Fact]
+        public void Inicio_ComAtualizacaoBaixadaChamaOCopiadorESaiSemCarregarALoja()
+        {
+            // Mono reads "c:/..." files beside the tests but starts "c:/x.exe" as "/x.exe".
+            Directory.CreateDirectory("c:/mgmcomanda/selvodex/update/selvodex");
+            File.WriteAllText("c:/mgmcomanda/selvodex/update/selvodex/AlviRio.exe", "");
+            Directory.CreateDirectory("/mgmcomanda/selvodex");
+            File.WriteAllText("/mgmcomanda/selvodex/copiaatualizacao.exe", "#!/bin/sh\necho $1 > /mgmcomanda/copiou\n");
+            Process.Start("chmod", "+x /mgmcomanda/selvodex/copiaatualizacao.exe").WaitForExit();
+            Configs.NomeEmpresa = "";
+            try
+            {
+                Assert.True(Abre().IsDisposed);
+                Assert.True(Espera(() => File.Exists("/mgmcomanda/copiou")));
+                Assert.Equal("", Configs.NomeEmpresa);
+            }
+            finally
+            {
+                Directory.Delete("c:", true);
+                Directory.Delete("/mgmcomanda", true);
+            }
         }
 
         [Fact]
