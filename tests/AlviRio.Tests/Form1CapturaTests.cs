@@ -252,22 +252,27 @@ namespace AlviRio.Tests
                 "FROM delivery d JOIN clientes c ON c.Codigo=d.idCliente JOIN idelivery i ON i.idpedido=d.idPedido WHERE d.idsite=@p0", id));
         }
 
-        // A failing database statement is stood in for by a trigger that the test drops again.
-        [Fact]
-        public void CicloDeCaptura_ItemDeliveryQueNaoGravaNaoAceitaNemDeixaPedidoPelaMetade()
+        /// <summary>One capture cycle while a trigger on the given database makes the statement fail.</summary>
+        private static void CicloComFalha(Form1 f, string banco, string quando)
         {
-            Item(On, Pedido("Ana", "PEDIDO EFETUADO"));
-            Form1 f = Abre("IntegraVALRALINComanda", "ImprimeAutoAceiteAutomatico");
-            Horario(f, DateTime.Now.DayOfWeek);
-            Local("CREATE TRIGGER falha BEFORE INSERT ON idelivery FOR EACH ROW SIGNAL SQLSTATE '45000'");
+            Sql(banco, "CREATE TRIGGER falha " + quando + " FOR EACH ROW SIGNAL SQLSTATE '45000'");
             try
             {
                 Ciclo(f);
             }
             finally
             {
-                Local("DROP TRIGGER falha");
+                Sql(banco, "DROP TRIGGER falha");
             }
+        }
+
+        [Fact]
+        public void CicloDeCaptura_ItemDeliveryQueNaoGravaNaoAceitaNemDeixaPedidoPelaMetade()
+        {
+            Item(On, Pedido("Ana", "PEDIDO EFETUADO"));
+            Form1 f = Abre("IntegraVALRALINComanda", "ImprimeAutoAceiteAutomatico");
+            Horario(f, DateTime.Now.DayOfWeek);
+            CicloComFalha(f, Configs.bancodedadoslocal, "BEFORE INSERT ON idelivery");
             Assert.Equal("Ana=PEDIDO EFETUADO", Linhas(f));
             Assert.Equal("0", Texto(Configs.bancodedadoslocal, "SELECT COUNT(*) FROM delivery"));
         }
@@ -281,15 +286,7 @@ namespace AlviRio.Tests
             Local("INSERT INTO cadcomanda (numero) VALUES (12)");
             Form1 f = Abre("AceitaMesas", "PedidosMesaAuto", "IntegraVALRALINComanda");
             Horario(f, DateTime.Now.DayOfWeek);
-            Comanda("CREATE TRIGGER falha BEFORE UPDATE ON delivery FOR EACH ROW SIGNAL SQLSTATE '45000'");
-            try
-            {
-                Ciclo(f);
-            }
-            finally
-            {
-                Comanda("DROP TRIGGER falha");
-            }
+            CicloComFalha(f, Configs.bancodedadoscomanda, "BEFORE UPDATE ON delivery");
             Assert.Equal("Mesa12=PEDIDO EFETUADO", Linhas(f));
             Assert.Equal("12|502|Chopp", Texto(Configs.bancodedadoslocal, "SELECT CONCAT_WS('|', Comanda, idProduto, Descricao2) FROM itemcomanda"));
         }
