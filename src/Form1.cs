@@ -165,49 +165,63 @@ namespace AlviRio
 
         private async void pooling()
         {
-            using (ClientWebSocket ws = new ClientWebSocket())
+            try
             {
-                Uri uri = new Uri("ws://203.0.113.10:8081");
-
-                await ws.ConnectAsync(uri, CancellationToken.None);
-                Console.WriteLine("Conectado ao servidor WebSocket");
-
-                // Registro com apelido
-                string meuApelido = "lojaexemplo";
-                // The JSON is built by string concatenation, so meuApelido must not contain quotes
-                // or backslashes, or the registration message becomes invalid JSON.
-                byte[] registerMessage = Encoding.UTF8.GetBytes("{\"type\": \"register\", \"apelido\": \"" + meuApelido + "\"}");
-                await ws.SendAsync(new ArraySegment<byte>(registerMessage), WebSocketMessageType.Text, true, CancellationToken.None);
-
-                // Receber mensagens
-                byte[] receiveBuffer = new byte[1024];
-                while (ws.State == WebSocketState.Open)
+                using (ClientWebSocket ws = new ClientWebSocket())
                 {
-                    WebSocketReceiveResult result = await ws.ReceiveAsync(new ArraySegment<byte>(receiveBuffer), CancellationToken.None);
-                    // Each ReceiveAsync call is treated as one complete message. A message longer
-                    // than the 1024-byte buffer, or split into several frames, is read as
-                    // separate, truncated JSON pieces, and those pieces fail to parse.
-                    string receivedJson = Encoding.UTF8.GetString(receiveBuffer, 0, result.Count);
-                    Console.WriteLine("Mensagem recebida: " + receivedJson);
+                    Uri uri = new Uri("ws://203.0.113.10:8081");
 
-                    try
+                    await ws.ConnectAsync(uri, CancellationToken.None);
+                    Console.WriteLine("Conectado ao servidor WebSocket");
+
+                    // Registro com apelido
+                    string meuApelido = "lojaexemplo";
+                    // The JSON is built by string concatenation, so meuApelido must not contain quotes
+                    // or backslashes, or the registration message becomes invalid JSON.
+                    byte[] registerMessage = Encoding.UTF8.GetBytes("{\"type\": \"register\", \"apelido\": \"" + meuApelido + "\"}");
+                    await ws.SendAsync(new ArraySegment<byte>(registerMessage), WebSocketMessageType.Text, true, CancellationToken.None);
+
+                    // Receber mensagens
+                    byte[] receiveBuffer = new byte[1024];
+                    while (ws.State == WebSocketState.Open)
                     {
-                        PedidoJsonSocket pedidoJson = JsonConvert.DeserializeObject<PedidoJsonSocket>(receivedJson);
-                        Console.WriteLine("Pedido: " + pedidoJson.pedido + ", Apelido: " + pedidoJson.apelido);
+                        // A message longer than the 1024-byte buffer, or split into several frames,
+                        // is read piece by piece until its end before it is parsed.
+                        MemoryStream recebido = new MemoryStream();
+                        WebSocketReceiveResult result;
+                        do
+                        {
+                            result = await ws.ReceiveAsync(new ArraySegment<byte>(receiveBuffer), CancellationToken.None);
+                            recebido.Write(receiveBuffer, 0, result.Count);
+                        }
+                        while (!result.EndOfMessage);
+                        string receivedJson = Encoding.UTF8.GetString(recebido.ToArray());
+                        Console.WriteLine("Mensagem recebida: " + receivedJson);
 
-                        // A message without a pedido field leaves an empty string here, not null.
-                        pedidos_pendentes = pedidoJson.pedido ?? ""; 
+                        try
+                        {
+                            PedidoJsonSocket pedidoJson = JsonConvert.DeserializeObject<PedidoJsonSocket>(receivedJson);
+                            Console.WriteLine("Pedido: " + pedidoJson.pedido + ", Apelido: " + pedidoJson.apelido);
+
+                            // A message without a pedido field leaves an empty string here, not null.
+                            pedidos_pendentes = pedidoJson.pedido ?? ""; 
 
 
-                        MostraBalao("Novo pedido #" + pedidoJson.pedido, ToolTipIcon.Info);
+                            MostraBalao("Novo pedido #" + pedidoJson.pedido, ToolTipIcon.Info);
 
-                        trazerDetalhadoDoPedido(pedidos_pendentes);
-                    }
-                    catch (Exception erro)
-                    {
-                        Console.WriteLine("Erro ao processar mensagem: " + erro.Message);
+                            trazerDetalhadoDoPedido(pedidos_pendentes);
+                        }
+                        catch (Exception erro)
+                        {
+                            Console.WriteLine("Erro ao processar mensagem: " + erro.Message);
+                        }
                     }
                 }
+            }
+            catch (Exception erro)
+            {
+                // The server can be unreachable or drop the connection while a message is read.
+                GravaLog("erro pooling " + erro.Message);
             }
         }
         private void Form1_Load(object sender, System.EventArgs e)
