@@ -23,9 +23,9 @@ namespace AlviRio
                     try
                     {
                         bd.Open();
-                        var dt = Comando.ExecuteReader();
-                        dt.Read();
-                        dt.Close();
+                        var leitor = Comando.ExecuteReader();
+                        leitor.Read();
+                        leitor.Close();
                         return true;
                     }
                     catch (System.Exception ex)
@@ -52,9 +52,9 @@ namespace AlviRio
                     try
                     {
                         bd.Open();
-                        var dt = Comando.ExecuteReader();
-                        dt.Read();
-                        dt.Close();
+                        var leitor = Comando.ExecuteReader();
+                        leitor.Read();
+                        leitor.Close();
                         return true;
                     }
                     catch (System.Exception ex)
@@ -80,9 +80,9 @@ namespace AlviRio
                     try
                     {
                         bd.Open();
-                        var dt = Comando.ExecuteReader();
-                        dt.Read();
-                        dt.Close();
+                        var leitor = Comando.ExecuteReader();
+                        leitor.Read();
+                        leitor.Close();
                         return true;
                     }
                     catch (System.Exception ex)
@@ -113,15 +113,15 @@ namespace AlviRio
                     try
                     {
                         bd.Open();
-                        var dt = Comando.ExecuteReader();
+                        var leitor = Comando.ExecuteReader();
 
-                        if (dt.HasRows)
+                        if (leitor.HasRows)
                         {
                             var newdt = new DataTable();
                             // Load consumes the reader fully before the connection is closed by
                             // the using block; returning the reader itself would hand back a
                             // closed connection.
-                            newdt.Load(dt);
+                            newdt.Load(leitor);
                             Comando.Dispose();
                             return newdt;
                         }
@@ -150,12 +150,12 @@ namespace AlviRio
                     try
                     {
                         bd.Open();
-                        var dt = Comando.ExecuteReader();
+                        var leitor = Comando.ExecuteReader();
 
-                        if (dt.HasRows)
+                        if (leitor.HasRows)
                         {
                             var newdt = new DataTable();
-                            newdt.Load(dt);
+                            newdt.Load(leitor);
                             Comando.Dispose();
                             return newdt;
                         }
@@ -184,12 +184,12 @@ namespace AlviRio
                     try
                     {
                         bd.Open();
-                        var dt = Comando.ExecuteReader();
+                        var leitor = Comando.ExecuteReader();
 
-                        if (dt.HasRows)
+                        if (leitor.HasRows)
                         {
                             var newdt = new DataTable();
-                            newdt.Load(dt);
+                            newdt.Load(leitor);
                             Comando.Dispose();
                             return newdt;
                         }
@@ -219,12 +219,12 @@ namespace AlviRio
                     try
                     {
                         bd.Open();
-                        var dt = Comando.ExecuteReader();
+                        var leitor = Comando.ExecuteReader();
 
-                        if (dt.HasRows)
+                        if (leitor.HasRows)
                         {
                             var newdt = new DataTable();
-                            newdt.Load(dt);
+                            newdt.Load(leitor);
                             Comando.Dispose();
                             return newdt;
                         }

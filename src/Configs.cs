@@ -179,7 +179,7 @@ namespace AlviRio
                 try
                 {
                     // client encrypting data with public key issued by server                    
-                    rsa.FromXmlString(publicKey.ToString());
+                    rsa.FromXmlString(publicKey);
 
                     var encryptedData = rsa.Encrypt(testData, true);
                     var base64Encrypted = Convert.ToBase64String(encryptedData);
@@ -198,20 +198,17 @@ namespace AlviRio
         {
             //DECRYPT [private key]
             var privateKey = "<RSA_PRIVATE_KEY_XML>";
-            var testData = Encoding.UTF8.GetBytes(strText);
             using (var rsa = new RSACryptoServiceProvider(1024))
             {
                 try
                 {
-                    var str64 = strText;
                     rsa.FromXmlString(privateKey);
 
-                    var base64Encrypted = str64;
-                    var resultBytes = Convert.FromBase64String(base64Encrypted);
-                    var decryprBytes = rsa.Decrypt(resultBytes, true);
-                    var decryptedData = Encoding.UTF8.GetString(decryprBytes);
+                    var resultBytes = Convert.FromBase64String(strText);
+                    var decryptedBytes = rsa.Decrypt(resultBytes, true);
+                    var decryptedData = Encoding.UTF8.GetString(decryptedBytes);
 
-                    return decryptedData.ToString();
+                    return decryptedData;
                 }
                 finally
                 {
@@ -501,8 +498,6 @@ namespace AlviRio
 
             try
             {
-                string url = "";
-
                 using HttpClient client = new HttpClient();
                 client.DefaultRequestHeaders.Accept.Add(
                     new MediaTypeWithQualityHeaderValue("application/json"));
@@ -510,7 +505,7 @@ namespace AlviRio
                 client.DefaultRequestHeaders.Add("User-Agent", "WPSADMIN");
                 client.DefaultRequestHeaders.Add("apikey", apikey);
                 client.DefaultRequestHeaders.CacheControl = new CacheControlHeaderValue { NoCache = true };
-                url = baseURl + "/instance/connectionState/" + instancia;
+                string url = baseURl + "/instance/connectionState/" + instancia;
 
                 using HttpResponseMessage response = await client.GetAsync(url);
                 if (response.IsSuccessStatusCode)

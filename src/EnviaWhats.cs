@@ -40,7 +40,6 @@ namespace AlviRio
         {
             try
             {
-                string url = "";
                 using HttpClient httpClient = new HttpClient();
                 httpClient.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
                 httpClient.DefaultRequestHeaders.Add("User-Agent", "WPSADMIN");
@@ -50,7 +49,7 @@ namespace AlviRio
                 // Prefixes 55 to the number as given, so cel must already be digits without that
                 // prefix or it ends up doubled.
                 string jsonData = "{\"number\": \"55" + cel + "\",\"options\": {\"delay\": 1200 },";
-                url = Configs.baseURl + "/message/sendText/" + instancia;
+                string url = Configs.baseURl + "/message/sendText/" + instancia;
                 // The JSON is built by hand around the text, which JsonConvert.ToString quotes and
                 // escapes (quotes, backslashes, line breaks, tabs and other control characters);
                 // Environment.NewLine is first mapped to a single \n.
@@ -96,12 +95,12 @@ namespace AlviRio
                 using HttpClient httpClient = new HttpClient();
                 var uribuilder = new UriBuilder(url);
                 uribuilder.Query = "cpfcnpj=" + Uri.EscapeDataString(cpfcnpj) + "&email=" + Uri.EscapeDataString(email) + "&tp=sen";
-                string d = uribuilder.ToString();
+                string enderecoAcesso = uribuilder.ToString();
                 // Sets TLS 1.2 process-wide, affecting every later HTTPS call, not just this one.
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
-                var response = await httpClient.GetAsync(d);
+                var response = await httpClient.GetAsync(enderecoAcesso);
                 // Returns true only when the dashboard answers with a success status.
-                var r = await response.Content.ReadAsStringAsync();
+                await response.Content.ReadAsStringAsync();
                 return response.IsSuccessStatusCode;
             }
             catch (Exception e)
