@@ -209,7 +209,7 @@ namespace AlviRio
 
         private void btnCriarCupom_Click(object sender, EventArgs e)
         {
-            if (verificarSupom())
+            if (verificarCupom())
             {
                 if (!Banco.ComandoSqlOn($"INSERT INTO cupom(" +
                 "primeiracompra," +
@@ -239,7 +239,7 @@ namespace AlviRio
 
         private void btnSalvarCupom_Click(object sender, EventArgs e)
         {
-            if (dgCupons.DataSource != null && verificarSupom())
+            if (dgCupons.DataSource != null && verificarCupom())
             {
                 if (!Banco.ComandoSqlOn($"UPDATE cupom SET primeiracompra = '{(cmbPrimeiracompra.Text.Equals("Sim") ? "S" : "N")}', qtdcupom = '{EscapaSql(txtqtdmaximacupom.Text)}', codigo = '{EscapaSql(txtcupom.Text)}', desconto = '{EscapaSql(txtvalorcupom.Text.Replace(",", "."))}', inicial = '{dtpinicialcupom.Value.ToString("yyyy-MM-dd")}', final = '{dtpfinalcupom.Value.ToString("yyyy-MM-dd")}', ativo='{(cmbStatus.Text.Equals("Ativado") ? 1 : 0)}', tipocupom='{(cmbtipocupom.Text.Equals("Porcentagem") ? "P" : "V")}', valorminimo='{EscapaSql(txtvalorminimocupom.Text.Replace(",", "."))}'" +
                 $" WHERE apelido='{Configs.apelido}' and id='{dgCupons.CurrentRow.Cells["id"].Value}' "))
@@ -276,7 +276,7 @@ namespace AlviRio
             }
         }
 
-        private bool verificarSupom()
+        private bool verificarCupom()
         {
             if (cmbPrimeiracompra.Text.Equals("") || txtcupom.Text.Equals("") || txtvalorcupom.Text.Equals("") || cmbStatus.Text.Equals("") || txtqtdmaximacupom.Text.Equals("") || cmbtipocupom.Text.Equals("") || txtvalorminimocupom.Text.Equals(""))
             {
@@ -317,7 +317,6 @@ namespace AlviRio
                     var cp = dgCupons.CurrentRow.Cells["Cupom"].Value.ToString();
                     var tp = dgCupons.CurrentRow.Cells["Tipo de Cupom"].Value.ToString();
                     var vp = dgCupons.CurrentRow.Cells["Valor"].Value.ToString();
-                    var pp = dgCupons.CurrentRow.Cells["Valor"].Value.ToString();
 
                     if (MessageBox.Show($"Esta é recurso premium e pode demorar um longo tempo para realizar o envio a toda sua base de clientes.\n\nQuer continuar assim mesmo e enviar o cupom: {dgCupons.CurrentRow.Cells["Cupom"].Value}?", "SelvoDex", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -326,7 +325,7 @@ namespace AlviRio
                         {
                             foreach (DataRow rw in data.Rows)
                             {
-                                string msgp = $"\\nPreparamos um 🤑*CUPOM*🤑 especial para você comprar em nossa loja! 😁\\n\\nUtilize o cupom: *{cp}* e ganhe *" + (tp.Equals("P") ? vp + "%" : "R$ " + pp) + "* na sua compra.\\n";
+                                string msgp = $"\\nPreparamos um 🤑*CUPOM*🤑 especial para você comprar em nossa loja! 😁\\n\\nUtilize o cupom: *{cp}* e ganhe *" + (tp.Equals("P") ? vp + "%" : "R$ " + vp) + "* na sua compra.\\n";
                                 string nome = rw["nomeCliente"].ToString();
                                 string cel = Configs.FormFoneWhats(rw["whats"].ToString());
                                 string msg = "*" + Configs.NomeEmpresa.ToUpper() + "*\\n" +

@@ -106,7 +106,6 @@ namespace AlviRio
 
                 if (MessageBox.Show("Confirma a atualização dos dados do produto " + NomeProduto + " ?", "SelvoDex", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    string I = "";
                     //ao terminar as validações realiza os updates no online
                     try
                     {
@@ -136,11 +135,11 @@ namespace AlviRio
                         txEstoque.Focus(); return;
                     }
                     string descricao = txProd.Text.Replace("\\", "\\\\").Replace("'", "''");
-                    I = "Update produtos set descricao = '" + descricao + "', preco_v = " + NumeroSql(txPreco.Text) + ", " +
+                    string comando = "Update produtos set descricao = '" + descricao + "', preco_v = " + NumeroSql(txPreco.Text) + ", " +
                         (txEstoque.Text == "" ? "estoque = NULL " : "estoque = " + NumeroSql(txEstoque.Text)) + ", promowhats = '" + (swtPromoWhats.Checked ? "S" : "N") + "', Preco_A = " + NumeroSql(txtPrecoAnterior.Text) + " where codigo = " + ProdAtivo + " and apelido = '" + Configs.apelido + "'";
                     if (cmbTipoProdutos.Text == "Delivery")
                     {
-                        if (!Banco.ComandoSqlOn(I))
+                        if (!Banco.ComandoSqlOn(comando))
                         {
                             log.GravaLog("erro alterando dados online prod " + ProdAtivo);
                             MessageBox.Show("Erro alterando online ", "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -153,7 +152,7 @@ namespace AlviRio
                     }
                     else
                     {
-                        if (!Banco.ComandoSqlOnComanda(I))
+                        if (!Banco.ComandoSqlOnComanda(comando))
                         {
                             log.GravaLog("erro alterando dados online prod " + ProdAtivo);
                             MessageBox.Show("Erro alterando online ", "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -355,10 +354,10 @@ namespace AlviRio
                 int Ind = grid.SelectedCells[0].OwningRow.Index;
                 if (Ind == 0) { return; }
                 DataGridViewRowCollection rows = grid.Rows;
-                DataGridViewRow selectedRow = rows[Ind - 1];
-                rows.Remove(selectedRow);
-                selectedRow.Frozen = false;
-                rows.Insert(Ind, selectedRow);
+                DataGridViewRow linhaAcima = rows[Ind - 1];
+                rows.Remove(linhaAcima);
+                linhaAcima.Frozen = false;
+                rows.Insert(Ind, linhaAcima);
                 grid.ClearSelection();
                 grid.Rows[Ind - 1].Selected = true;
             }
@@ -413,7 +412,7 @@ namespace AlviRio
                 {
 
                     // Proceed with the drag and drop, passing in the row.
-                    DragDropEffects dropEffect = dgGrupo.DoDragDrop(
+                    dgGrupo.DoDragDrop(
                     dgGrupo.Rows[rowIndexFromMouseDown],
                     DragDropEffects.Move);
                 }
@@ -477,7 +476,6 @@ namespace AlviRio
             //ao terminar o drag realiza o update da tabela grupos
             int ordem = 1;
             string C = "";
-            string S = "";
             string WWW = "";
             string WW = "";
             this.Invoke((MethodInvoker)delegate ()
@@ -491,7 +489,7 @@ namespace AlviRio
                     ordem++;
                 }
             });
-            S = "UPDATE grupos SET ordem = (case ";
+            string S = "UPDATE grupos SET ordem = (case ";
             S = S + WWW;
             S = S + " end) WHERE apelido = '" + Configs.apelido + "'" + WW;
             if (Tipo == "Delivery")

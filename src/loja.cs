@@ -264,8 +264,8 @@ namespace AlviRio
       Configs.email = logemp.Rows[0]["email"].ToString();
       // The second query is keyed by the apelido read just above, so Configs.apelido must be set
       // before this line.
-      logemp = Banco.consultaOn("select * from config where apelido = '" + EscapaSql(Configs.apelido) + "'");
-      if (logemp == null)
+      DataTable configuracoes = Banco.consultaOn("select * from config where apelido = '" + EscapaSql(Configs.apelido) + "'");
+      if (configuracoes == null)
       {
         MessageBox.Show("Não foi possivel carregar as configurações online do sistema", "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         this.Close();
@@ -277,7 +277,7 @@ namespace AlviRio
         System.Windows.Forms.Application.DoEvents();
         // Config is stored as variavel/valor pairs. Unknown keys are ignored, and a key that is
         // missing leaves its control unchanged. For flags, only "1" counts as on.
-        foreach (DataRow logconfig in logemp.Rows)
+        foreach (DataRow logconfig in configuracoes.Rows)
         {
           if (logconfig["variavel"].ToString() == "fechado")
           {
@@ -470,8 +470,6 @@ namespace AlviRio
 
     private void CarregaProdutos(string idGrupo, string pesquisa = "")
     {
-      string comando = "";
-
       string xativo = "";
       if (this.rbAtivosProdutos.Checked)
       {
@@ -492,7 +490,7 @@ namespace AlviRio
       }
 
 
-      comando = "select codigo, descricao AS Descrição, preco_v AS Preço, estoque, ativo, Preco_A as 'Preço Anterior', promowhats  from produtos where apelido = '" + EscapaSql(Configs.apelido) + "' " +
+      string comando = "select codigo, descricao AS Descrição, preco_v AS Preço, estoque, ativo, Preco_A as 'Preço Anterior', promowhats  from produtos where apelido = '" + EscapaSql(Configs.apelido) + "' " +
                          (idGrupo == "" ? "" : "AND idgrupo = '" + EscapaSql(idGrupo) + "'") + " " + xativo + pesquisa + "ORDER BY descricao";
 
 
