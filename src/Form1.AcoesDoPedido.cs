@@ -119,7 +119,7 @@ namespace AlviRio
             try
             {
                 txtPedido.Text = TextoPedido(pedido, TipoPedido != "0");
-                mudarstatusProntEntregando();
+                mudaBotaoProntoEntregando();
             }
             catch (Exception ex)
             {

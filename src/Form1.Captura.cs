@@ -153,8 +153,7 @@ namespace AlviRio
                     }
                     else if (Configs.ImprimeAutoAceiteAutomatico && dtGrid.Rows[i].Cells["comanda"].Value.ToString() == "0")
                     {
-                        string pedido = "";
-                        pedido = dtGrid.Rows[i].Cells["Pedido"].Value.ToString();
+                        string pedido = dtGrid.Rows[i].Cells["Pedido"].Value.ToString();
                         GravaLog("Importando impressão do pedido " + pedido);
                         
                         MostraBalao("Recebendo pedido " + pedido, ToolTipIcon.Info, Configs.AvisoSom, false);
@@ -259,8 +258,8 @@ namespace AlviRio
 
         private void sobreToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            sobre t = new sobre();
-            t.ShowDialog();
+            sobre telaSobre = new sobre();
+            telaSobre.ShowDialog();
         }
 
         private void timer2_Tick(object sender, EventArgs e)

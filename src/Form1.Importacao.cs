@@ -70,8 +70,7 @@ namespace AlviRio
                     }
                     else
                     {
-                        datanasc = DateTime.Parse(consTemp.Rows[0]["datanascimento"].ToString()
-                            .ToString()).ToString("yyyy/MM/dd");
+                        datanasc = DateTime.Parse(consTemp.Rows[0]["datanascimento"].ToString()).ToString("yyyy/MM/dd");
                     }
                 }
                 else
@@ -113,7 +112,7 @@ namespace AlviRio
                     if (enderecoalterado)//caso algum endereco tenha sido alterado, grava novo endereco
                     {
                         sql = "Insert into Enderecos (idcliente, titulo, Endereco, Numero, Bairro, Cidade," +
-                        "Estado, CEP, Fone, Referencia) VALUES (" + codCliente.ToString() + ",'CASA','" + EscapaSql(consTemp.Rows[0]["endereco"].ToString()) + "'," +
+                        "Estado, CEP, Fone, Referencia) VALUES (" + codCliente + ",'CASA','" + EscapaSql(consTemp.Rows[0]["endereco"].ToString()) + "'," +
                         "'" + EscapaSql(consTemp.Rows[0]["numero"].ToString()) + "'," +
                         "'" + EscapaSql(consTemp.Rows[0]["bairro"].ToString()) + "','" + EscapaSql(consTemp.Rows[0]["cidade"].ToString()) + "'," +
                         "'" + EscapaSql(consTemp.Rows[0]["estado"].ToString()) + "','" + EscapaSql(consTemp.Rows[0]["cep"].ToString()) + "','" + EscapaSql(whats) + "'," +
@@ -164,7 +163,7 @@ namespace AlviRio
                         return false;
                     }
                     sql = "Insert into Enderecos (idcliente, titulo, Endereco, Numero, Bairro, Cidade," +
-                            "Estado, CEP, Fone, Referencia) VALUES (" + codCliente.ToString() +
+                            "Estado, CEP, Fone, Referencia) VALUES (" + codCliente +
                             ",'CASA','" + EscapaSql(consTemp.Rows[0]["endereco"].ToString().Replace(@"\", "")) + "'," +
                             "'" + EscapaSql(consTemp.Rows[0]["numero"].ToString().Replace(@"\", "")) + "'," +
                             "'" + EscapaSql(consTemp.Rows[0]["bairro"].ToString().Replace(@"\", "")) + "','" + EscapaSql(consTemp.Rows[0]["cidade"].ToString().Replace(@"\", "")) + "'," +
@@ -214,7 +213,7 @@ namespace AlviRio
                 string Obs = "";
                 string deliagendado = "0";
                 string pago = "";
-                string payuTransactionId = "0";
+                string valorPagamento = "0";
 
 
                 if (!String.IsNullOrEmpty(consTemp.Rows[0]["pago"].ToString()))
@@ -236,7 +235,7 @@ namespace AlviRio
 
                 if (!String.IsNullOrEmpty(consTemp.Rows[0]["Valor"].ToString()))
                 {
-                    payuTransactionId = consTemp.Rows[0]["Valor"].ToString();
+                    valorPagamento = consTemp.Rows[0]["Valor"].ToString();
                 }
 
                 if (!String.IsNullOrEmpty(consTemp.Rows[0]["tipoPagamento"].ToString()))
@@ -321,7 +320,7 @@ namespace AlviRio
                 }
                 taxa = taxa.Replace(",", ".");
                 desconto = desconto.Replace(",", ".");
-                payuTransactionId = payuTransactionId.Replace(",", ".");
+                valorPagamento = valorPagamento.Replace(",", ".");
                 if (!String.IsNullOrEmpty(consTemp.Rows[0]["troco"].ToString()))
                 {
                     troco = consTemp.Rows[0]["troco"].ToString();
@@ -344,10 +343,10 @@ namespace AlviRio
 
                 sql = "Insert into Delivery (idPedido, idsite,  idCliente, pedido, datahoraentrega, datahorapreparo, deliveryagendado, tipoentrega, status, Lancado, " +
                     "enderecoid, Titulo, Endereco, Numero, Bairro, Cep, cidade, Estado, Fone, Referencia, pagamento, Origem, taxentrega, " +
-                    "desconto, troco, senha, observacao, statusimp, pago, comando)  VALUES (" + numpedido + ", " + idPedido + ",  " + codCliente.ToString() +
+                    "desconto, troco, senha, observacao, statusimp, pago, comando)  VALUES (" + numpedido + ", " + idPedido + ",  " + codCliente +
                     ",'" + DateTime.Parse(consTemp.Rows[0]["pedido"].ToString()).ToString("yyyy/MM/dd HH:mm") + "','" + DateTime.Parse(strDthrEnt + " " + strDtEnt).ToString("yyyy/MM/dd HH:mm") + "'," +
                     "'" + DateTime.Parse(strDthrEnt + " " + strDtEnt).ToString("yyyy/MM/dd HH:mm") + "'," + deliagendado +
-                    ",'" + tipoentrega + "','PEDIDO','SELVODEX'," + idEndereco.ToString() + ",'CASA','" + EscapaSql(consTemp.Rows[0]["endereco"].ToString()) +
+                    ",'" + tipoentrega + "','PEDIDO','SELVODEX'," + idEndereco + ",'CASA','" + EscapaSql(consTemp.Rows[0]["endereco"].ToString()) +
                     "','" + EscapaSql(consTemp.Rows[0]["numero"].ToString()) + "','" + EscapaSql(consTemp.Rows[0]["bairro"].ToString()) +
                     "','" + EscapaSql(consTemp.Rows[0]["cep"].ToString()) + "','" + EscapaSql(consTemp.Rows[0]["cidade"].ToString()) +
                     "','" + EscapaSql(consTemp.Rows[0]["estado"].ToString()) + "','" + EscapaSql(whats) +
@@ -367,7 +366,7 @@ namespace AlviRio
                     sql = "Insert into dpagamentos (comanda, idcond, tipo, valor)";
                     sql = sql + " VALUES (" + numpedido.ToString();
                     sql = sql + ",994";
-                    sql = sql + ",'" + EscapaSql(pagamento) + "'" + "," + NumeroSql(payuTransactionId) + "";
+                    sql = sql + ",'" + EscapaSql(pagamento) + "'" + "," + NumeroSql(valorPagamento) + "";
                     sql = sql + ")";
                     if (!Banco.ComandoSql(sql))
                     {
@@ -391,15 +390,14 @@ namespace AlviRio
                 {
                     string obs = "";
                     string idmeia = "0";
-                    string idmeia_descr = dtIt["idmeia"].ToString();
-                    string sinalMeia = "";
+                    string idmeiaSite = dtIt["idmeia"].ToString();
+                    string obsItem = "";
                     string tempopreparo = "";
                     string monitorado = "";
                     DataTable con = Banco.consulta("select tempopreparo, monitorado from produtos where produtos.codigo = " + dtIt["codigopdv"].ToString() + "");
                     if (con != null)
                     {
                         tempopreparo = con.Rows[0]["tempopreparo"].ToString();
-                        monitorado = con.Rows[0]["monitorado"].ToString();
                         if (con.Rows[0]["monitorado"].ToString() == "True")
                         {
                             monitorado = "PREPARANDO";
@@ -415,11 +413,11 @@ namespace AlviRio
                         tempopreparo = "0";
                     }
                     DataTable consMeia;
-                    if (!String.IsNullOrEmpty(idmeia_descr))
+                    if (!String.IsNullOrEmpty(idmeiaSite))
                     {
                         Application.DoEvents();
                         consMeia = Banco.consultaOn("select codigopdv from produtos where produtos.apelido = '" + Configs.apelido + "' " +
-                                                     "and Codigo=" + idmeia_descr + "");
+                                                     "and Codigo=" + idmeiaSite + "");
                         if (consMeia != null)
                         {
                             idmeia = consMeia.Rows[0]["codigopdv"].ToString();
@@ -431,17 +429,17 @@ namespace AlviRio
                     }
                     if (!String.IsNullOrEmpty(dtIt["OBS"].ToString()))
                     {
-                        sinalMeia = RemoveLineEndings(dtIt["OBS"].ToString());
-                        if (obs.ToString().Trim() != "")
+                        obsItem = RemoveLineEndings(dtIt["OBS"].ToString());
+                        if (obs.Trim() != "")
                         {
-                            obs = obs + "/ Obs :" + sinalMeia;
+                            obs = obs + "/ Obs :" + obsItem;
                         }
                         else
                         {
-                            obs = sinalMeia;
+                            obs = obsItem;
                         }
                     }
-                    if (obs.ToString().Trim() == "/") { obs = ""; }
+                    if (obs.Trim() == "/") { obs = ""; }
                     sql = "Insert into idelivery (idpedido, idProduto, qtde, valor, desconto, Unidade, Obs, Lancado, status, tempoPreparo, " +
                     "idmeia,  Descricao2) VALUES (" + numpedido.ToString() +
                     "," + dtIt["codigopdv"].ToString() +
@@ -535,7 +533,7 @@ namespace AlviRio
                     return false;
                 }
                 Application.DoEvents();
-                Comanda = consTemp.Rows[0]["comanda"].ToString(); ;
+                Comanda = consTemp.Rows[0]["comanda"].ToString();
 
                 NrMesa = consTemp.Rows[0]["mesa"].ToString();
                 if (NrMesa == "-1")
@@ -591,7 +589,6 @@ namespace AlviRio
                     {
                         whats = consTemp.Rows[0]["whats"].ToString();
                     }
-                    dedu = dedu.Replace(",", ".");
                     sql = "Insert into Comanda (idpedido, idCliente, Garcon, Comanda, Ocupantes, Desconto, Inicio, Final , Valor, consumacao, ValorPG, Couvert, Servico, Mesa, obs, senha) " +
                     "VALUES(" + numpedido.ToString() + ", " + 0 + " ,'SELVODEX'," + Comanda + ",1," + dedu + ",'" +
                     DateTime.Parse(consTemp.Rows[0]["pedido"].ToString()).ToString("yyyy/MM/dd HH:mm") + "','Null',0,0,0,-1,-1," + NrMesa + ",'" + EscapaSql(NomeCliente + " " + whats) + "',0)";
@@ -617,8 +614,8 @@ namespace AlviRio
                 {
                     string obs = TrazerOpcionais(dtIt["idlanc"].ToString(), "COMANDA");
                     string idmeia = "0";
-                    string idmeia_descr = dtIt["idmeia"].ToString();
-                    string sinalMeia = "";
+                    string idmeiaSite = dtIt["idmeia"].ToString();
+                    string obsItem = "";
                     string tempopreparo = "";
                     string monitorado = "";
                     DataTable con = Banco.consulta("select tempopreparo, monitorado from produtos where produtos.codigo = " + dtIt["codigopdv"].ToString() + "");
@@ -640,10 +637,10 @@ namespace AlviRio
                         tempopreparo = "0";
                     }
                     DataTable consMeia;
-                    if (!String.IsNullOrEmpty(idmeia_descr))
+                    if (!String.IsNullOrEmpty(idmeiaSite))
                     {
                         Application.DoEvents();
-                        consMeia = Banco.consultaOnComanda("select codigopdv from produtos where produtos.apelido = '" + Configs.apelido + "' and Codigo=" + idmeia_descr + "");
+                        consMeia = Banco.consultaOnComanda("select codigopdv from produtos where produtos.apelido = '" + Configs.apelido + "' and Codigo=" + idmeiaSite + "");
                         if (consMeia != null)
                         {
                             idmeia = consMeia.Rows[0]["codigopdv"].ToString();
@@ -656,17 +653,17 @@ namespace AlviRio
 
                     if (!String.IsNullOrEmpty(dtIt["OBS"].ToString()))
                     {
-                        sinalMeia = RemoveLineEndings(dtIt["OBS"].ToString());
-                        if (obs.ToString().Trim() != "")
+                        obsItem = RemoveLineEndings(dtIt["OBS"].ToString());
+                        if (obs.Trim() != "")
                         {
-                            obs = obs + "/ Obs.:" + sinalMeia;
+                            obs = obs + "/ Obs.:" + obsItem;
                         }
                         else
                         {
-                            obs = sinalMeia;
+                            obs = obsItem;
                         }
                     }
-                    if (obs.ToString().Trim() == "/") { obs = ""; }
+                    if (obs.Trim() == "/") { obs = ""; }
                     sql = "Insert into ItemComanda (Comanda, idProduto, qtde, valor, desconto, " +
                     "Unidade, Obs, Lancado, idvend, Status, Descricao2, Tempopreparo, Etiqueta, Impresso, idmeia, DataHora) " +
                     "VALUES (" + Comanda + "," + dtIt["codigopdv"].ToString() +

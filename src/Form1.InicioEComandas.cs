@@ -20,7 +20,7 @@ namespace AlviRio
             {
 
                 pnAguarde.Visible = true;
-                string rodarperm = "0";
+                string precoPorBairro = "0";
 
                 System.Windows.Forms.Application.DoEvents();
 
@@ -115,7 +115,7 @@ namespace AlviRio
 
                     if (row["variavel"].ToString() == "precobairro")
                     {
-                        rodarperm = row["valor"].ToString();
+                        precoPorBairro = row["valor"].ToString();
                     }
 
                     if (row["variavel"].ToString() == "tempodepreparox")
@@ -203,7 +203,7 @@ namespace AlviRio
 
                 lblEmpresa.Text = Configs.NomeEmpresa;
 
-                lblLinkLoja.Text = "https://delivery.example/go/" + Configs.apelido + "";
+                lblLinkLoja.Text = "https://delivery.example/go/" + Configs.apelido;
 
                 if (Configs.EstadoEmpresa == "AM")
                 {
@@ -218,7 +218,7 @@ namespace AlviRio
                     Configs.TimeZoneEmp = "+00:00";
                 }
 
-                if (rodarperm == "1")
+                if (precoPorBairro == "1")
                 {
                     ConfereBanco = Banco.consultaOn("SELECT * FROM bairros WHERE apelido = '" + Configs.apelido + "'");
                     if (ConfereBanco == null)
@@ -459,7 +459,7 @@ namespace AlviRio
                         return;
                     }
 
-                    String pula = Environment.NewLine ?? "";
+                    String pula = Environment.NewLine;
                     String ListaComandas = "";
 
                     Application.DoEvents();
@@ -606,8 +606,8 @@ namespace AlviRio
                     //Get reponse    
                     using (var streamReader = new StreamReader(((HttpWebResponse)httpWebRequest.GetResponse()).GetResponseStream()))
                     {
-                        var respose = streamReader.ReadToEnd();
-                        resultado = JsonConvert.DeserializeObject<List<ResultadoJson>>(respose);
+                        var resposta = streamReader.ReadToEnd();
+                        resultado = JsonConvert.DeserializeObject<List<ResultadoJson>>(resposta);
                     }
 
                     return resultado;
@@ -621,7 +621,7 @@ namespace AlviRio
             }
             catch (Exception e)
             {
-                GravaLog("ERRO EnviaConsumoComanda " + e.Message.ToString());
+                GravaLog("ERRO EnviaConsumoComanda " + e.Message);
                 return new List<ResultadoJson>();
             }
         }
@@ -840,7 +840,7 @@ namespace AlviRio
                     {
                         iContLinha += 1;
                         strResultado += strTexto.Substring(i, 1);
-                        if (iContLinha >= 45)
+                        if (iContLinha >= maximo)
                         {
                             strResultado += Environment.NewLine;
                             iContLinha = 0;

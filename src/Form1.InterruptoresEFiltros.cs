@@ -224,7 +224,7 @@ namespace AlviRio
                             qte++;
                         }
 
-                        media = Convert.ToInt32(soma / qte);
+                        media = soma / qte;
 
 
                         pb1.Image = Properties.Resources.christmas_star_26px;
@@ -278,8 +278,8 @@ namespace AlviRio
 
         private void tableLayoutPanel2_Click(object sender, EventArgs e)
         {
-            frmAvaliacoes tt = new frmAvaliacoes();
-            tt.Show();
+            frmAvaliacoes avaliacoes = new frmAvaliacoes();
+            avaliacoes.Show();
 
         }
 
@@ -323,8 +323,8 @@ namespace AlviRio
 
         private void button1_Click_2(object sender, EventArgs e)
         {
-            frmIndicadores tt = new frmIndicadores();
-            tt.Show();
+            frmIndicadores indicadores = new frmIndicadores();
+            indicadores.Show();
 
         }
 
@@ -342,7 +342,7 @@ namespace AlviRio
             notifyIcon1.ShowBalloonTip(5000);
         }
 
-        private void mudarstatusProntEntregando()
+        private void mudaBotaoProntoEntregando()
         {
             try
             {
@@ -370,13 +370,13 @@ namespace AlviRio
 
                 string pedido = txtNPed.Text;
                 string cliente = dtGrid.CurrentRow.Cells["cliente"].Value.ToString();
-                string whatss = Configs.FormFoneWhats(dtGrid.CurrentRow.Cells["whats"].Value.ToString());
+                string whats = Configs.FormFoneWhats(dtGrid.CurrentRow.Cells["whats"].Value.ToString());
 
-                if (MessageBox.Show("Deseja realmente adicionar o numemro " + whatss + " na blacklist?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (MessageBox.Show("Deseja realmente adicionar o numemro " + whats + " na blacklist?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    if (Banco.ComandoSqlOn("insert into blacklist(whats,apelido) values('" + SqlTexto(whatss) + "','" + SqlTexto(Configs.apelido) + "')"))
+                    if (Banco.ComandoSqlOn("insert into blacklist(whats,apelido) values('" + SqlTexto(whats) + "','" + SqlTexto(Configs.apelido) + "')"))
                     {
-                        log.GravaLog("Enviando whatsapp para a blacklist " + pedido + " de " + cliente + " > " + whatss);
+                        log.GravaLog("Enviando whatsapp para a blacklist " + pedido + " de " + cliente + " > " + whats);
                         MessageBox.Show("Enviado whatsapp para a blacklist","SelvoDex",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
                     }
                     else

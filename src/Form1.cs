@@ -264,82 +264,81 @@ namespace AlviRio
 
                 try
                 {
-                    string testeimpa = "";
+                    string valorIni = ini.LerValor("VALRALINComanda", "ImprimeAutoAceiteAutomatico");
 
 
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "ImprimeAutoAceiteAutomatico");
-                    if (testeimpa == "")
+                    if (valorIni == "")
                     {
-                        testeimpa = ini.LerValor("VALRALINComanda", "ImprimeAuto");
+                        valorIni = ini.LerValor("VALRALINComanda", "ImprimeAuto");
                     }
                     // The newer ImprimeAutoAceiteAutomatico key takes priority, and the older
                     // ImprimeAuto key is used only when the newer one is empty. Any non-empty
                     // value that is not "true" or "false" throws an exception. The catch then
                     // skips every key after it, and those settings keep their previous values.
-                    Configs.ImprimeAutoAceiteAutomatico = testeimpa != "" ? bool.Parse(testeimpa) : false;
+                    Configs.ImprimeAutoAceiteAutomatico = valorIni != "" ? bool.Parse(valorIni) : false;
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "IntegraVALRALINComanda");
-                    Configs.IntegraVALRALINComanda = testeimpa != "" ? bool.Parse(testeimpa) : false;
+                    valorIni = ini.LerValor("VALRALINComanda", "IntegraVALRALINComanda");
+                    Configs.IntegraVALRALINComanda = valorIni != "" ? bool.Parse(valorIni) : false;
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "InicioAuto");
-                    Configs.InicioAuto = testeimpa != "" ? bool.Parse(testeimpa) : false;
+                    valorIni = ini.LerValor("VALRALINComanda", "InicioAuto");
+                    Configs.InicioAuto = valorIni != "" ? bool.Parse(valorIni) : false;
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "ImpProducao");
-                    Configs.ImpProducao = testeimpa != "" ? bool.Parse(testeimpa) : false;
+                    valorIni = ini.LerValor("VALRALINComanda", "ImpProducao");
+                    Configs.ImpProducao = valorIni != "" ? bool.Parse(valorIni) : false;
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "ImpCupomEntrega");
-                    Configs.ImpCupomEntrega = testeimpa != "" ? bool.Parse(testeimpa) : false;
+                    valorIni = ini.LerValor("VALRALINComanda", "ImpCupomEntrega");
+                    Configs.ImpCupomEntrega = valorIni != "" ? bool.Parse(valorIni) : false;
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "ImpressoraP");
-                    Configs.impressora = testeimpa != "" ? testeimpa : "";
+                    valorIni = ini.LerValor("VALRALINComanda", "ImpressoraP");
+                    Configs.impressora = valorIni;
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "PaperSize");
-                    Configs.papersize = testeimpa != "" ? testeimpa : "-1";
+                    valorIni = ini.LerValor("VALRALINComanda", "PaperSize");
+                    Configs.papersize = valorIni != "" ? valorIni : "-1";
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "PedidosMesaAuto");
-                    Configs.PedidosMesaAuto = testeimpa != "" ? bool.Parse(testeimpa) : false;
+                    valorIni = ini.LerValor("VALRALINComanda", "PedidosMesaAuto");
+                    Configs.PedidosMesaAuto = valorIni != "" ? bool.Parse(valorIni) : false;
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "AceitaMesas");
-                    Configs.AceitaMesas = testeimpa != "" ? bool.Parse(testeimpa) : false;
+                    valorIni = ini.LerValor("VALRALINComanda", "AceitaMesas");
+                    Configs.AceitaMesas = valorIni != "" ? bool.Parse(valorIni) : false;
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "AvisoSom");
-                    Configs.AvisoSom = testeimpa != "" ? bool.Parse(testeimpa) : false;
+                    valorIni = ini.LerValor("VALRALINComanda", "AvisoSom");
+                    Configs.AvisoSom = valorIni != "" ? bool.Parse(valorIni) : false;
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "NaoMostrarComprasCliente");
-                    Configs.NaoMostrarComprasCliente = testeimpa != "" ? bool.Parse(testeimpa) : false;
+                    valorIni = ini.LerValor("VALRALINComanda", "NaoMostrarComprasCliente");
+                    Configs.NaoMostrarComprasCliente = valorIni != "" ? bool.Parse(valorIni) : false;
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "ImpFonte");
+                    valorIni = ini.LerValor("VALRALINComanda", "ImpFonte");
                     // Dots are replaced with commas because the font size is later read with a
                     // comma as the decimal separator. For example, "9.5" becomes "9,5", and an
                     // empty value defaults to "8,0".
-                    Configs.impfonte = testeimpa != "" ? testeimpa.Replace(".", ",") : "8,0";
+                    Configs.impfonte = valorIni != "" ? valorIni.Replace(".", ",") : "8,0";
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "WhatsWps");
-                    Configs.UsarWPSWhats = testeimpa != "" ? bool.Parse(testeimpa) : false;
+                    valorIni = ini.LerValor("VALRALINComanda", "WhatsWps");
+                    Configs.UsarWPSWhats = valorIni != "" ? bool.Parse(valorIni) : false;
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "ImpCopias");
-                    Configs.impCopias = testeimpa != "" ? testeimpa : "1";
+                    valorIni = ini.LerValor("VALRALINComanda", "ImpCopias");
+                    Configs.impCopias = valorIni != "" ? valorIni : "1";
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "ImpEspacamentoFinal");
-                    Configs.ImpEspacamentoFinal = testeimpa != "" ? testeimpa : "50";
+                    valorIni = ini.LerValor("VALRALINComanda", "ImpEspacamentoFinal");
+                    Configs.ImpEspacamentoFinal = valorIni != "" ? valorIni : "50";
 
                     Configs.Ativacao = ini.LerValor("VALRALINComanda", "ativacao");
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "valorcupom");
-                    Configs.valorcupom = testeimpa != "" ? testeimpa : "";
+                    valorIni = ini.LerValor("VALRALINComanda", "valorcupom");
+                    Configs.valorcupom = valorIni;
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "cupom");
-                    Configs.cupom = testeimpa != "" ? testeimpa : "";
+                    valorIni = ini.LerValor("VALRALINComanda", "cupom");
+                    Configs.cupom = valorIni;
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "notificarinativos");
-                    Configs.notificarinativos = testeimpa != "" ? bool.Parse(testeimpa) : false;
+                    valorIni = ini.LerValor("VALRALINComanda", "notificarinativos");
+                    Configs.notificarinativos = valorIni != "" ? bool.Parse(valorIni) : false;
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "cupominativos");
-                    Configs.cupominativos = testeimpa != "" ? bool.Parse(testeimpa) : false;
+                    valorIni = ini.LerValor("VALRALINComanda", "cupominativos");
+                    Configs.cupominativos = valorIni != "" ? bool.Parse(valorIni) : false;
 
-                    testeimpa = ini.LerValor("VALRALINComanda", "tipocupom");
-                    Configs.tipocupom = testeimpa != "" ? testeimpa : "";
+                    valorIni = ini.LerValor("VALRALINComanda", "tipocupom");
+                    Configs.tipocupom = valorIni;
 
                 }
                 catch (Exception erro)
@@ -461,7 +460,6 @@ namespace AlviRio
                         using (var arquivo = new StreamWriter("c:\\mgmcomanda\\pausamon.txt", false, Encoding.ASCII))
                         {
                             arquivo.Write(".");
-                            arquivo.Close();
                         }
                     }
                     catch (Exception erro)
@@ -732,7 +730,6 @@ namespace AlviRio
                 // never mixed. Because the field is swapped for a new list, a caller that is still
                 // looping over the previous list keeps its own copy.
                 Horarios = new List<Horarios>();
-                Horarios.Clear();
 
 
                 DataTable horaserv = Banco.consultaOn("select now() as Data");
@@ -753,7 +750,7 @@ namespace AlviRio
                 // A drift of more than 300 seconds (5 minutes) in either direction only produces a
                 // warning; loading continues. For example, a PC clock running 6 minutes slow gives
                 // -360 seconds, which has an absolute value of 360 and triggers the balloon.
-                if (Math.Abs(double.Parse(segundos1.ToString())) > 300)
+                if (Math.Abs(segundos1) > 300)
                 {
 
                     MostraBalao("ATENÇÃO: Seu computador esta com uma diferença de horários de mais de 5 minutos com o servidor SelvoDex", ToolTipIcon.Info);
@@ -791,16 +788,12 @@ namespace AlviRio
                 }
                 else
                 {
-                    if (registros != null)
+                    foreach (DataRow registro in registros.Rows)
                     {
-                        foreach (DataRow registro in registros.Rows)
-                        {
-                            // The column is selected under the alias Dia but read here as "dia".
-                            // This works because DataRow column lookup ignores case. The number is
-                            // compared against DayOfWeek values, where Sunday is 0.
-                            Horarios.Add(new Horarios(int.Parse(registro["dia"].ToString()), registro["Inicio"].ToString(), registro["Final"].ToString(), "D"));
-                        }
-
+                        // The column is selected under the alias Dia but read here as "dia".
+                        // This works because DataRow column lookup ignores case. The number is
+                        // compared against DayOfWeek values, where Sunday is 0.
+                        Horarios.Add(new Horarios(int.Parse(registro["dia"].ToString()), registro["Inicio"].ToString(), registro["Final"].ToString(), "D"));
                     }
                 }
 
@@ -814,12 +807,9 @@ namespace AlviRio
                 }
                 else
                 {
-                    if (registros != null)
+                    foreach (DataRow registro in registros.Rows)
                     {
-                        foreach (DataRow registro in registros.Rows)
-                        {
-                            Horarios.Add(new Horarios(int.Parse(registro["dia"].ToString()), registro["Inicio"].ToString(), registro["Final"].ToString(), "C"));
-                        }
+                        Horarios.Add(new Horarios(int.Parse(registro["dia"].ToString()), registro["Inicio"].ToString(), registro["Final"].ToString(), "C"));
                     }
                 }
 
