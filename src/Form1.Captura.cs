@@ -264,12 +264,13 @@ namespace AlviRio
 
         private void timer2_Tick(object sender, EventArgs e)
         {
-            // t counts down once per timer2 tick and is reset from tempo when it reaches zero. For
-            // example, with tempo "30" the label shows 29 down to 0, then starts again from 30.
-            toolTempo.Text = "Próxima captura em: " + (--t).ToString();
-            if (t <= 0)
+            // segundosParaCaptura counts down once per timer2 tick and is reset from tempo when it
+            // reaches zero. For example, with tempo "30" the label shows 29 down to 0, then starts
+            // again from 30.
+            toolTempo.Text = "Próxima captura em: " + (--segundosParaCaptura).ToString();
+            if (segundosParaCaptura <= 0)
             {
-                t = int.Parse(tempo);
+                segundosParaCaptura = int.Parse(tempo);
             }
 
             // Database errors stored in Configs.ErroBanco are logged and cleared here, so each
@@ -502,7 +503,7 @@ namespace AlviRio
                     GravaLog("iniciou captura de pedidos");
                     btnConfig.Enabled = false;
                     timer2.Enabled = true;
-                    t = int.Parse(tempo);
+                    segundosParaCaptura = int.Parse(tempo);
 
                     if (Configs.AceitaMesas)
                     {

@@ -31,7 +31,7 @@ namespace AlviRio
         private string pedidos_pendentes = "";
         private int posX;
         private int posY;
-        private int t;
+        private int segundosParaCaptura;
         private bool enviadototalizadores;
 
         private System.Windows.Forms.ListBox listBox1;
