@@ -289,7 +289,6 @@ namespace AlviRio
         {
             try
             {
-                string body = Mensagem;
                 List<FirebaseAdmin.Messaging.Message> messages = new List<FirebaseAdmin.Messaging.Message>();
                 foreach (var item in tokens)
                 {
@@ -299,7 +298,7 @@ namespace AlviRio
                         Notification = new Notification()
                         {
                             Title = Titulo,
-                            Body = body,
+                            Body = Mensagem,
 
                         },
                         Android = new AndroidConfig()

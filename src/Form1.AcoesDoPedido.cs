@@ -42,7 +42,7 @@ namespace AlviRio
             }
         }
 
-        private static string Cel(DataGridViewRow linha, string coluna)
+        private static string TextoCelula(DataGridViewRow linha, string coluna)
         {
             return linha.Cells[coluna].Value.ToString();
         }
@@ -239,8 +239,8 @@ namespace AlviRio
                 {
                     return;
                 }
-                string pedido = Cel(r, "Pedido");
-                if (ImprimeTexto(TextoPedido(pedido, Cel(r, "comanda") != "0")))
+                string pedido = TextoCelula(r, "Pedido");
+                if (ImprimeTexto(TextoPedido(pedido, TextoCelula(r, "comanda") != "0")))
                 {
                     GravaLog("Pedido impresso " + pedido);
                 }
@@ -264,11 +264,11 @@ namespace AlviRio
                 {
                     return;
                 }
-                string mensagem = PedeTexto("Mensagem para " + Cel(r, "Cliente") + " - pedido " + Cel(r, "Pedido"));
+                string mensagem = PedeTexto("Mensagem para " + TextoCelula(r, "Cliente") + " - pedido " + TextoCelula(r, "Pedido"));
                 if (mensagem != "")
                 {
-                    AvisaWhats(Configs.FormFoneWhats(Cel(r, "whats")), mensagem, null);
-                    GravaLog("Mensagem para o pedido " + Cel(r, "Pedido") + ": " + mensagem);
+                    AvisaWhats(Configs.FormFoneWhats(TextoCelula(r, "whats")), mensagem, null);
+                    GravaLog("Mensagem para o pedido " + TextoCelula(r, "Pedido") + ": " + mensagem);
                 }
             }
             catch (Exception ex)
@@ -286,13 +286,13 @@ namespace AlviRio
                 {
                     return;
                 }
-                string pedido = Cel(r, "Pedido");
-                if (Cel(r, "status") != "PEDIDO EFETUADO")
+                string pedido = TextoCelula(r, "Pedido");
+                if (TextoCelula(r, "status") != "PEDIDO EFETUADO")
                 {
                     MessageBox.Show("Somente pedidos pendentes podem ser aceitos.", "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
-                bool mesa = Cel(r, "comanda") != "0";
+                bool mesa = TextoCelula(r, "comanda") != "0";
                 bool aceito = mesa
                     ? (Configs.IntegraVALRALINComanda ? ImportaVALRALINComandaMesa(pedido) : ConfirmaPedido(pedido, "COMANDA"))
                     : (!Configs.IntegraVALRALINComanda || ImportaVALRALINComanda(pedido)) && ConfirmaPedido(pedido, "DELIVERY");
@@ -305,7 +305,7 @@ namespace AlviRio
                 GravaLog("Pedido aceito " + pedido);
                 if (!mesa)
                 {
-                    WhatsAceito(pedido, Cel(r, "whats"));
+                    WhatsAceito(pedido, TextoCelula(r, "whats"));
                 }
                 FiltraGrid();
             }
@@ -324,11 +324,11 @@ namespace AlviRio
                 {
                     return;
                 }
-                string pedido = Cel(r, "Pedido");
-                string cliente = Cel(r, "Cliente");
-                string whats = Configs.FormFoneWhats(Cel(r, "whats"));
-                bool mesa = Cel(r, "comanda") != "0";
-                if (Cel(r, "status") != "PEDIDO EFETUADO")
+                string pedido = TextoCelula(r, "Pedido");
+                string cliente = TextoCelula(r, "Cliente");
+                string whats = Configs.FormFoneWhats(TextoCelula(r, "whats"));
+                bool mesa = TextoCelula(r, "comanda") != "0";
+                if (TextoCelula(r, "status") != "PEDIDO EFETUADO")
                 {
                     MessageBox.Show("Somente pedidos pendentes podem ser negados.", "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
@@ -362,9 +362,9 @@ namespace AlviRio
                 {
                     return;
                 }
-                string pedido = Cel(r, "Pedido");
-                bool retirada = Cel(r, "Entrega ou Retirada") == "RETIRADA";
-                if (Cel(r, "comanda") != "0" || Cel(r, "status") != "PEDIDO ACEITO")
+                string pedido = TextoCelula(r, "Pedido");
+                bool retirada = TextoCelula(r, "Entrega ou Retirada") == "RETIRADA";
+                if (TextoCelula(r, "comanda") != "0" || TextoCelula(r, "status") != "PEDIDO ACEITO")
                 {
                     MessageBox.Show("Somente pedidos de delivery aceitos podem sair para entrega ou ficar prontos para retirada.", "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
@@ -380,7 +380,7 @@ namespace AlviRio
                 NotificaClienteAPP(pedido, retirada ? "seu pedido está pronto para retirada." : "seu pedido saiu para entrega.");
                 if (!Configs.naoenviarwhatspedidosaiuparaentregaouretirada)
                 {
-                    AvisaWhats(Configs.FormFoneWhats(Cel(r, "whats")), "O seu pedido #" + pedido + (retirada ? " está *PRONTO PARA RETIRADA* 😊\\n\\nJá pode vir buscar!" : " *SAIU PARA ENTREGA* 🛵\\n\\nLogo chega até você!"), "Enviar mensagem pelo whatsapp para o cliente " + Cel(r, "Cliente") + " ?");
+                    AvisaWhats(Configs.FormFoneWhats(TextoCelula(r, "whats")), "O seu pedido #" + pedido + (retirada ? " está *PRONTO PARA RETIRADA* 😊\\n\\nJá pode vir buscar!" : " *SAIU PARA ENTREGA* 🛵\\n\\nLogo chega até você!"), "Enviar mensagem pelo whatsapp para o cliente " + TextoCelula(r, "Cliente") + " ?");
                 }
             }
             catch (Exception ex)

@@ -24,11 +24,6 @@ namespace AlviRio
     public partial class Form1 : Form
     {
 
-        private static string SqlTexto(string valor)
-        {
-            return valor == null ? "" : valor.Replace("\\", "\\\\").Replace("'", "''");
-        }
-
         private void SwtLoja_Click(object sender, EventArgs e)
         {
 
@@ -36,7 +31,7 @@ namespace AlviRio
             {
                 if (MessageBox.Show("Sua loja está aberta. Confirma o fechamento temporário agora? ", "SelvoDex", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    if (Banco.ComandoSqlOn("Update config set Valor = '1' where variavel = 'fechado' and apelido = '" + SqlTexto(Configs.apelido) + "'"))
+                    if (Banco.ComandoSqlOn("Update config set Valor = '1' where variavel = 'fechado' and apelido = '" + EscapaTextoSql(Configs.apelido) + "'"))
                     {
                         log.GravaLog("Loja fechada manualmente");
                         MessageBox.Show("Loja fechada com sucesso!", "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -60,7 +55,7 @@ namespace AlviRio
             {
                 if (MessageBox.Show("Sua loja está fechada. Confirma a abertura agora? ", "SelvoDex", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    if (Banco.ComandoSqlOn("Update config set Valor = '0' where variavel = 'fechado' and apelido = '" + SqlTexto(Configs.apelido) + "'"))
+                    if (Banco.ComandoSqlOn("Update config set Valor = '0' where variavel = 'fechado' and apelido = '" + EscapaTextoSql(Configs.apelido) + "'"))
                     {
                         log.GravaLog("Loja aberta manualmente");
                         MessageBox.Show("Loja aberta com sucesso!", "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -86,7 +81,7 @@ namespace AlviRio
 
         private void SwtRetirada_Click(object sender, EventArgs e)
         {
-            if (!Banco.ComandoSqlOn("Update config set valor = '" + (swtRetirada.Checked ? "1" : "0") + "' where variavel = 'aceitar_retirada' and apelido = '" + SqlTexto(Configs.apelido) + "'"))
+            if (!Banco.ComandoSqlOn("Update config set valor = '" + (swtRetirada.Checked ? "1" : "0") + "' where variavel = 'aceitar_retirada' and apelido = '" + EscapaTextoSql(Configs.apelido) + "'"))
             {
                 log.GravaLog("Erro atualizando o configuração online");
                 MessageBox.Show("Erro gravando configurações online ", "SelvoDex", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -108,7 +103,7 @@ namespace AlviRio
             {
                 if (MessageBox.Show("O Robot do Whatsapp está ativado. Confirma o desligamento temporário agora? ", "SelvoDex", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    if (Banco.ComandoSqlOn("Update config set Valor = '1' where variavel = 'deseabilitarrobotwhatsapp' and apelido = '" + SqlTexto(Configs.apelido) + "'"))
+                    if (Banco.ComandoSqlOn("Update config set Valor = '1' where variavel = 'deseabilitarrobotwhatsapp' and apelido = '" + EscapaTextoSql(Configs.apelido) + "'"))
                     {
                         Configs.UsarWPSWhats = false;
                         log.GravaLog("Robot desativado manualmente");
@@ -136,7 +131,7 @@ namespace AlviRio
                 if (MessageBox.Show("O Robot do Whatsapp está desabilitado. Confirma ativar robot do whatsapp agora? ", "SelvoDex", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
 
-                    if (Banco.ComandoSqlOn("Update config set Valor = '0' where variavel = 'deseabilitarrobotwhatsapp' and apelido = '" + SqlTexto(Configs.apelido) + "'"))
+                    if (Banco.ComandoSqlOn("Update config set Valor = '0' where variavel = 'deseabilitarrobotwhatsapp' and apelido = '" + EscapaTextoSql(Configs.apelido) + "'"))
                     {
                         Configs.UsarWPSWhats = true;
                         log.GravaLog("Robot ativado manualmente");
@@ -214,7 +209,7 @@ namespace AlviRio
                     int soma = 0;
                     int qte = 0;
                     int media = 0;
-                    DataTable dt = Banco.consultaOn("SELECT rating FROM delivery WHERE rating!='0' and nomeCliente!='' and Pedido >= now() - INTERVAL 60 DAY and apelido='" + SqlTexto(Configs.apelido) + "'");
+                    DataTable dt = Banco.consultaOn("SELECT rating FROM delivery WHERE rating!='0' and nomeCliente!='' and Pedido >= now() - INTERVAL 60 DAY and apelido='" + EscapaTextoSql(Configs.apelido) + "'");
                     if (dt != null)
                     {
 
@@ -374,7 +369,7 @@ namespace AlviRio
 
                 if (MessageBox.Show("Deseja realmente adicionar o numemro " + whats + " na blacklist?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    if (Banco.ComandoSqlOn("insert into blacklist(whats,apelido) values('" + SqlTexto(whats) + "','" + SqlTexto(Configs.apelido) + "')"))
+                    if (Banco.ComandoSqlOn("insert into blacklist(whats,apelido) values('" + EscapaTextoSql(whats) + "','" + EscapaTextoSql(Configs.apelido) + "')"))
                     {
                         log.GravaLog("Enviando whatsapp para a blacklist " + pedido + " de " + cliente + " > " + whats);
                         MessageBox.Show("Enviado whatsapp para a blacklist","SelvoDex",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
@@ -501,7 +496,7 @@ namespace AlviRio
 
                     if (MessageBox.Show("Deseja voltar o pedido #" + ped + " para o status de PENDENTE?", "Atenção",MessageBoxButtons.YesNo,MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
-                        if(Banco.ComandoSqlOn("update delivery set status='PEDIDO EFETUADO' where idpedido='" + SqlTexto(ped) + "'"))
+                        if(Banco.ComandoSqlOn("update delivery set status='PEDIDO EFETUADO' where idpedido='" + EscapaTextoSql(ped) + "'"))
                         {
                             dtGrid.CurrentRow.Cells["status"].Value = "PEDIDO EFETUADO";
                             GravaLog("Pedido #" + ped + " alterado para pendente ");

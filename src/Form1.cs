@@ -927,14 +927,13 @@ namespace AlviRio
                     return;
                 }
 
-                string caminho = "";
                 // Hiding the icon before reassigning it and showing it again makes each call
                 // display a fresh balloon, replacing the one already on screen. The custom icon is
                 // used only when the file exists; otherwise the existing icon stays.
                 notifyIcon1.Visible = false;
 
 
-                caminho = "c:\\VALRALINComanda\\SelvoDex\\iconerob.ico";
+                string caminho = "c:\\VALRALINComanda\\SelvoDex\\iconerob.ico";
 
 
                 if (File.Exists(caminho))
